@@ -1,0 +1,185 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Boss whose skill effect depends on type_He (0, 1 or 2), the element set in the constructor.
+/// </summary>
+public class ChoBaDauEnemy : Enemy
+{
+	private GameObject[] objEffSkill;
+
+	public ChoBaDauEnemy(sbyte type)
+	{
+		this.type_He = type;
+		this.setPointDF();
+	}
+
+	public override void create(Vector3 pos)
+	{
+		this.gameObject = Main.loadmap("boss/boss/3/clone");
+		this.gameObject.name = "ChoBaDauEnemy";
+		this.transform = this.gameObject.transform;
+		this.transform.position = pos;
+		this.anim = this.gameObject.GetComponent<Animation>();
+		this.boxCollider = this.gameObject.GetComponent<BoxCollider>();
+		Transform transform = this.transform.Find("root1/Pelvis/Spine1/Spine2");
+		this.posName = (transform = transform.Find("name"));
+		this.size = this.boxCollider.bounds.size;
+		GameObject gameObject = Main.loadmap("boss/boss/shadow");
+		gameObject.transform.parent = this.transform;
+		gameObject.transform.localPosition = new Vector3(0f, 0f, 0.075f);
+		gameObject.transform.localScale = new Vector3(0.5f, 1f, 1.2f);
+		gameObject.transform.eulerAngles = new Vector3(0f, 0f, 18f);
+	}
+
+	public override void setSkill(int dame, int indexSkill)
+	{
+		this.timeSkill = 0;
+		this.indexSkill = indexSkill;
+		this.dameSkill = dame;
+		this.action = 4;
+		this.anim.Play("attack2");
+		// The collider stays disabled for the whole skill and is enabled again only when the skill
+		// ends after tick 60.
+		this.boxCollider.enabled = false;
+	}
+
+	public override void updateSkill()
+	{
+		switch (this.action)
+		{
+		case 4:
+			this.timeSkill++;
+			// setSkillHe is called on ticks 20..49; each element acts only on exact ticks inside
+			// that range.
+			if (this.timeSkill >= 20 && this.timeSkill < 50)
+			{
+				this.setSkillHe();
+			}
+			// Freezes attack2 from tick 30 to 60 so the effect plays while the pose holds; damage
+			// lands at 60.
+			if (this.timeSkill == 30)
+			{
+				this.anim["attack2"].speed = 0f;
+			}
+			else if (this.timeSkill == 60)
+			{
+				this.anim["attack2"].speed = 1f;
+				MapScr.gI().setAttackDame(this.dameSkill, false);
+				if (this.type_He == 0)
+				{
+					GameObject gameObject = GResource.Instantiate(GResource.objFire_1_0, Vector3.zero);
+					gameObject.transform.position = MapScr.gI().avatar.transform.position + new Vector3(0f, 0.3f, 0f);
+					MyEffect item = new MyEffect(gameObject, 200);
+					MapScr.listEffect.Add(item);
+				}
+			}
+			else if (this.timeSkill > 60 && !this.anim.IsPlaying("attack2"))
+			{
+				this.setStand();
+				this.action = 0;
+				this.timeSkill = 0;
+				this.boxCollider.enabled = true;
+				MapScr.gI().doneFireSkillBoss();
+			}
+			break;
+		}
+	}
+
+	private void setSkillHe()
+	{
+		Transform transform = this.transform.Find("root1/Pelvis/Spine1/Spine2/Neck/Head1/Ponytail2 1/pos");
+		Transform transform2 = this.transform.Find("root1/Pelvis/Spine1/Spine2/Neck/Head/Ponytail2/pos");
+		switch (this.type_He)
+		{
+		case 0:
+			if (this.timeSkill == 20)
+			{
+				this.objEffSkill = new GameObject[2];
+				this.objEffSkill[0] = GResource.Instantiate(Resources.Load<GameObject>("effect/boss/3/FireThrower_w_smoke"), transform.position + new Vector3(0f, 0.1f, 0f));
+				MySkill mySkill = new MySkill(this.objEffSkill[0], 13, 0);
+				mySkill.step = 0;
+				mySkill.isLoop = true;
+				mySkill.timeRemove = 100;
+				MapScr.gI().listSkillEffect.Add(mySkill);
+				this.objEffSkill[1] = GResource.Instantiate(Resources.Load<GameObject>("effect/boss/3/FireThrower_w_smoke"), transform2.position + new Vector3(0f, 0.1f, 0f));
+				MySkill mySkill2 = new MySkill(this.objEffSkill[1], 13, 0);
+				mySkill2.step = 0;
+				mySkill2.isLoop = true;
+				mySkill2.timeRemove = 100;
+				MapScr.gI().listSkillEffect.Add(mySkill2);
+				MySound.playSound(12, 1f);
+			}
+			break;
+		case 2:
+			if (this.timeSkill == 20)
+			{
+				this.boxCollider.enabled = false;
+				GameObject gameObject = GResource.Instantiate(Main.loadObj("boss/boss/3/skill/2/StarfallSparks"), transform.position + new Vector3(0f, 0.1f, 0f));
+				gameObject.transform.eulerAngles = new Vector3(0f, 0f, -90f);
+				MySkill mySkill3 = new MySkill(gameObject, 13, 0);
+				mySkill3.step = 0;
+				mySkill3.isLoop = true;
+				mySkill3.timeRemove = 100;
+				MapScr.gI().listSkillEffect.Add(mySkill3);
+				GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load("boss/boss/3/skill/2/IcefallStorm")) as GameObject;
+				gameObject2.transform.position = transform.position + new Vector3(0f, 0.1f, 0f);
+				MyEffect item = new MyEffect(gameObject2, 150);
+				MapScr.listEffect.Add(item);
+				MySound.playSound(12, 1f);
+			}
+			else if (this.timeSkill == 25 || this.timeSkill == 29 || this.timeSkill == 39 || this.timeSkill == 49)
+			{
+				GameObject gameObject3 = UnityEngine.Object.Instantiate(Resources.Load("boss/boss/0/eff/2/StaticChargeEffect")) as GameObject;
+				gameObject3.transform.position = MapScr.gI().avatar.transform.position + new Vector3(0f, MapScr.gI().avatar.size.y / 2f, 0f);
+				MyEffect item2 = new MyEffect(gameObject3, 150);
+				MapScr.listEffect.Add(item2);
+			}
+			break;
+		case 1:
+			if (this.timeSkill == 20)
+			{
+				GameObject gameObject4 = Main.loadmap("boss/boss/2/skill/1/PhotonShotMobile");
+				EffectSettings component = gameObject4.GetComponent<EffectSettings>();
+				component.Target = MapScr.gI().avatar.gameObject;
+				gameObject4.transform.position = transform.position + new Vector3(0f, 0.1f, 0f);
+				gameObject4.transform.eulerAngles = new Vector3(0f, -90f, 0f);
+				MySkill mySkill4 = new MySkill(gameObject4, 12, 0);
+				mySkill4.step = 0;
+				mySkill4.isLoop = true;
+				mySkill4.timeRemove = 400;
+				mySkill4.posTo = MapScr.gI().avatar.transform.position + new Vector3(0f, MapScr.gI().avatar.size.y, 0f);
+				MapScr.gI().listSkillEffect.Add(mySkill4);
+				MySound.playSound(12, 1f);
+			}
+			break;
+		}
+	}
+
+	public override void scaleNo(GameObject obj)
+	{
+		obj.transform.localPosition = new Vector3(0f, -0.008f, 0.064f);
+		obj.transform.localScale = new Vector3(0.1f, 0.2f, 0.05f);
+	}
+
+	public override void updateAttackNormal()
+	{
+		if (this.timeEndAnimAttackNormal == 80)
+		{
+			this.setAttackNormal();
+			MySound.playSound(13, 1f);
+		}
+		this.timeEndAnimAttackNormal--;
+		// Unlike the hero, there is no tick lower bound: the attack ends as soon as the animation
+		// stops playing.
+		if (!this.anim.IsPlaying(this.anim_Attacknormal))
+		{
+			this.setAnimStand();
+			MapScr.gI().avatar.setStand();
+			this.action = 2;
+			this.anim.Play("walk");
+			this.posLook = this.posOld;
+			this.posTo = this.posOld;
+		}
+	}
+}

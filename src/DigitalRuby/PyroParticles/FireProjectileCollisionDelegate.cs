@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace DigitalRuby.PyroParticles
+{
+	/// <summary>
+	/// Receives the projectile script and the collision position.
+	/// </summary>
+	public delegate void FireProjectileCollisionDelegate(FireProjectileScript script, Vector3 pos);
+}

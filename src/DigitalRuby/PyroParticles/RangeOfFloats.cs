@@ -1,0 +1,16 @@
+using System;
+using UnityEngine;
+
+namespace DigitalRuby.PyroParticles
+{
+	/// <summary>
+	/// A serializable pair of bounds; both default to 0.
+	/// </summary>
+	[Serializable]
+	public struct RangeOfFloats
+	{
+		public float Minimum;
+
+		public float Maximum;
+	}
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Implementers receive the text passed to onGetText.
+/// </summary>
+internal interface HTTPHandler
+{
+	void onGetText(string s);
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// A callback that receives one text string per perform call.
+/// </summary>
+public interface IKbAction
+{
+	void perform(string text);
+}
