@@ -172,7 +172,7 @@ public class ChoBaDauEnemy : Enemy
 		this.timeEndAnimAttackNormal--;
 		// Unlike the hero, there is no tick lower bound: the attack ends as soon as the animation
 		// stops playing.
-		if (!this.anim.IsPlaying(this.anim_Attacknormal))
+		if (!this.anim.IsPlaying(anim_Attacknormal))
 		{
 			this.setAnimStand();
 			MapScr.gI().avatar.setStand();
