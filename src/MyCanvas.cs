@@ -118,6 +118,8 @@ public class MyCanvas
 		{
 			isPointerRelease = true;
 		}
+		// An upgrade whose time has passed completes wherever the player is.
+		UpgradeScr.checkUpdate();
 		if (currentDialog != null)
 		{
 			currentDialog.updateKey();

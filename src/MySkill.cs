@@ -119,6 +119,7 @@ public class MySkill
 			{
 				fadeColor = transform.GetComponent<FadeInOutShaderColor>();
 			}
+			objTaget = MapScr.gI().enemy.gameObject;
 			break;
 		}
 		// Special dragon: looks up child transforms by path; either stays null if the prefab lacks
@@ -225,7 +226,6 @@ public class MySkill
 						mySkill2.isLoop = true;
 						mySkill2.step = 1;
 						MapScr.gI().listSkillEffect.Add(mySkill2);
-						// objTaget is only read here and never assigned in this class.
 						MeshRenderer component = mySkill2.objTaget.GetComponent<MeshRenderer>();
 						component.material.SetColor("_Color", new Color(0.75686276f, 0.92156863f, 1f));
 						component.material.SetColor("_Black", new Color(0.015686275f, 0.69803923f, 0.79607844f));

@@ -307,12 +307,12 @@ public class MyT
 			"Use fire skill 3 times.",
 			"Use thunder skill 3 times.",
 			"Use ice skill 3 times.",
-			" 20 fire diamonds.",
-			" 20 thunder diamonds.",
-			" 20 ice diamonds.",
-			" 20 sword diamonds.",
-			" 20 armor diamonds.",
-			" 20 HP diamonds.",
+			" fire diamonds.",
+			" thunder diamonds.",
+			" ice diamonds.",
+			" sword diamonds.",
+			" armor diamonds.",
+			" HP diamonds.",
 			"Use Power skill 2 times"
 		};
 		NAME_BOSS = new string[7] { "Brewpanda", "Twin okito", "Lyna", "Hellhound", "Chromius", "Grimoire", "Malax" };

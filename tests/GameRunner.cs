@@ -16,7 +16,7 @@ using Xunit;
 /// </summary>
 public static class GameRunner
 {
-	public static readonly string SaveDir = Path.Combine(Path.GetTempPath(), "game-tests-save");
+	public static readonly string SaveDir = Path.Combine(Path.GetTempPath(), "game-tests-save-" + Environment.ProcessId);
 
 	private static readonly List<(FieldInfo, object)> firstValues = new List<(FieldInfo, object)>();
 
