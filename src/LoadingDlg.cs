@@ -35,7 +35,7 @@ public class LoadingDlg : mScreen
 			string[] hint = MyT.textDexLoad[CRes.rnd(MyT.textDexLoad.Length)];
 			for (int i = 0; i < hint.Length; i++)
 			{
-				MyTextMesh textHint = new MyTextMesh(objBg, hint[i], 30, 0xffffff, 102, MyFont.fontBRAWLS);
+				MyTextMesh textHint = new MyTextMesh(objBg, hint[i], 26, 0xffffff, 102, MyFont.fontBRAWLS);
 				textHint.setPosition(Screen.width / 2 - textHint.w / 2, Screen.height - 300 * MyCanvas.perZoom + i * textHint.h);
 			}
 		}

@@ -69,34 +69,15 @@ public class MiniMapPopup : mScreen
 
 	public override void updateKey()
 	{
-		if (MyCanvas.isPointerClick)
+		int index = MyCanvas.updateButtons(new MySpriteRender[] { sprStart, sprClose }, ref indexTouch);
+		if (index != -1)
 		{
-			MyCanvas.isPointerClick = false;
-			indexTouch = getButton();
-		}
-		if (MyCanvas.isPointerRelease)
-		{
-			MyCanvas.isPointerRelease = false;
-			int index = indexTouch;
-			indexTouch = -1;
-			if (index != -1 && index == getButton())
+			close();
+			if (index == 0)
 			{
-				close();
-				if (index == 0)
-				{
-					MainMenu.gI().joinMap();
-				}
+				MainMenu.gI().joinMap();
 			}
 		}
-	}
-
-	private int getButton()
-	{
-		if (MyCanvas.isPoint(sprStart))
-			return 0;
-		if (MyCanvas.isPoint(sprClose))
-			return 1;
-		return -1;
 	}
 
 	public override void close()

@@ -80,6 +80,40 @@ public class MyCanvas
 	}
 
 	/// <summary>
+	/// Buttons that act when the pointer is released over the one it went down on: indexTouch keeps
+	/// that one, and the result is the button to act on, or -1.
+	/// </summary>
+	public static int updateButtons(MySpriteRender[] buttons, ref int indexTouch)
+	{
+		if (isPointerClick)
+		{
+			isPointerClick = false;
+			indexTouch = getButton(buttons);
+		}
+		if (isPointerRelease)
+		{
+			isPointerRelease = false;
+			int index = indexTouch;
+			indexTouch = -1;
+			if (index != -1 && index == getButton(buttons))
+			{
+				return index;
+			}
+		}
+		return -1;
+	}
+
+	private static int getButton(MySpriteRender[] buttons)
+	{
+		for (int i = 0; i < buttons.Length; i++)
+		{
+			if (isPoint(buttons[i]))
+				return i;
+		}
+		return -1;
+	}
+
+	/// <summary>
 	/// How far the pointer has moved up since it went down.
 	/// </summary>
 	public static float dy()

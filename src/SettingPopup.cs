@@ -128,31 +128,11 @@ public class SettingPopup : mScreen
 
 	public override void updateKey()
 	{
-		if (MyCanvas.isPointerClick)
+		int index = MyCanvas.updateButtons(sprButton, ref indexTouch);
+		if (index != -1)
 		{
-			MyCanvas.isPointerClick = false;
-			indexTouch = getButton();
+			doButton(index);
 		}
-		if (MyCanvas.isPointerRelease)
-		{
-			MyCanvas.isPointerRelease = false;
-			int index = indexTouch;
-			indexTouch = -1;
-			if (index != -1 && index == getButton())
-			{
-				doButton(index);
-			}
-		}
-	}
-
-	private int getButton()
-	{
-		for (int i = 0; i < sprButton.Length; i++)
-		{
-			if (MyCanvas.isPoint(sprButton[i]))
-				return i;
-		}
-		return -1;
 	}
 
 	private void doButton(int index)

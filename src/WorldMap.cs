@@ -47,33 +47,11 @@ public class WorldMap : mScreen
 
 	public override void updateKey()
 	{
-		if (MyCanvas.isPointerClick)
+		int index = MyCanvas.updateButtons(new MySpriteRender[] { sprIcon[0], sprIcon[1], sprAva }, ref indexTouch);
+		if (index != -1)
 		{
-			MyCanvas.isPointerClick = false;
-			indexTouch = getButton();
+			doButton(index);
 		}
-		if (MyCanvas.isPointerRelease)
-		{
-			MyCanvas.isPointerRelease = false;
-			int index = indexTouch;
-			indexTouch = -1;
-			if (index != -1 && index == getButton())
-			{
-				doButton(index);
-			}
-		}
-	}
-
-	private int getButton()
-	{
-		for (int i = 0; i < sprIcon.Length; i++)
-		{
-			if (MyCanvas.isPoint(sprIcon[i]))
-				return i;
-		}
-		if (MyCanvas.isPoint(sprAva))
-			return 2;
-		return -1;
 	}
 
 	private void doButton(int index)
