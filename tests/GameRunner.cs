@@ -51,8 +51,8 @@ public static class GameRunner
 		Restart();
 	}
 
-	/// <summary>The game started again on the same save, run until the hub shows.</summary>
-	public static void Restart()
+	/// <summary>The game started again on the same save, run for some frames: by default until the hub shows.</summary>
+	public static void Restart(int frames = 30)
 	{
 		Engine.Reset();
 		foreach ((FieldInfo f, object v) in firstValues)
@@ -61,7 +61,7 @@ public static class GameRunner
 		Screen.height = 1920;
 		Application.persistentDataPath = SaveDir;
 		new GameObject("Main").AddComponent<Main>();
-		Frames(30);
+		Frames(frames);
 	}
 
 	public static void Frames(int n)

@@ -57,6 +57,23 @@ public class UpgradeTests
 	}
 
 	[Fact]
+	public void AnHpUpgradeFinishedAwayFromTheScreenShowsInTheNextBattle()
+	{
+		GameRunner.NewGame();
+		Data.gold = 1000;
+		UpgradeScr scr = open();
+		GameRunner.Tap(scr.sprRow[1]);
+		GameRunner.Tap(scr.sprBack);
+		wait(DataGame.totalTimeUpdateHP);
+		Assert.Equal(2, DataGame.levelHP);
+		MainMenu.gI().start();
+		MainMenu.gI().joinMap();
+		GameRunner.Frames(15);
+		Assert.Equal(590, MapScr.gI().avatar.MAXHP);
+		GameRunner.AssertNoErrors();
+	}
+
+	[Fact]
 	public void HpArmourAndSkillUpgradesRaiseTheirLevels()
 	{
 		GameRunner.NewGame();
