@@ -113,7 +113,8 @@ public class UpgradeScr : mScreen
 
 	/// <summary>
 	/// Raises the level of each running upgrade whose time has passed, clears its timer and
-	/// saves. It works on the saved state alone, so time spent with the game closed counts.
+	/// saves; MyCanvas runs it every frame. It works on the saved state alone, so time spent with
+	/// the game closed counts.
 	/// </summary>
 	public static void checkUpdate()
 	{
@@ -259,7 +260,6 @@ public class UpgradeScr : mScreen
 			textDetail[i].setPosition(sprBgSkill_Detail.x + 30 * MyCanvas.perZoom, sprBgSkill_Detail.y + 20 * MyCanvas.perZoom + i * 44 * MyCanvas.perZoom);
 		}
 
-		checkUpdate();
 		refresh();
 		show();
 		LoadingDlg.gI().close();
@@ -355,7 +355,6 @@ public class UpgradeScr : mScreen
 		{
 			return;
 		}
-		checkUpdate();
 		refresh();
 	}
 
