@@ -276,7 +276,8 @@ public class UpgradeScr : mScreen
 		for (int i = 0; i < listDefInfo.Length; i++)
 		{
 			DefInfo def = listDefInfo[i];
-			setRow(2 + i, MyT.nameDef[i], def.level, MyT.ARMOR + ": " + def.getDef(), def.getMoneyUpdate(), def.getTimeUpdate(), def.timeStartUpdate, def.totalTimeUpdate, false);
+			// nameDef is HP, fire, ice, thunder; DefInfo's order is NORMAL, LUU (fire), SET (thunder), BANG (ice)
+			setRow(2 + i, MyT.nameDef[i == DefInfo.SET ? 3 : i == DefInfo.BANG ? 2 : i], def.level, MyT.ARMOR + ": " + def.getDef(), def.getMoneyUpdate(), def.getTimeUpdate(), def.timeStartUpdate, def.totalTimeUpdate, false);
 		}
 
 		for (int i = 0; i < textSkill.Length; i++)

@@ -85,6 +85,7 @@ public class UpgradeTests
 		GameRunner.Tap(scr.sprRow[2 + DefInfo.SET]);
 		wait(UpgradeScr.listDefInfo[DefInfo.SET].totalTimeUpdate);
 		Assert.Equal(2, UpgradeScr.listDefInfo[DefInfo.SET].level);
+		Assert.True(shows(MyT.nameDef[3] + "  " + MyT.level + " 2"));
 		GameRunner.Click(scr.sprBgSkill_LV.x + 100, scr.sprBgSkill_LV.y + scr.sprBgSkill_LV.h - 20);
 		Assert.Equal(2, scr.indexSkill);
 		GameRunner.Tap(scr.sprBgSkill_Detail);
