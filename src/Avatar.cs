@@ -295,13 +295,13 @@ public class Avatar : MyObject
                         break;
                     // Ticks, in order: 1 init and hold position, 30 walk to one unit left of the
                     // target, 40 switch to perspective, 90 attack, 100 and 120 enemy flinches, 180
-                    // damage, 300 walk back, 350 stand and face the target. Action is not reset to
-                    // 0 within this branch.
+                    // damage, 300 walk back, 350 stand, face the target and end the action.
                     case 1:
                         if (this.timeSkill == 350)
                         {
                             this.setStand();
                             this.posLook = this.posKeDich;
+                            this.action = 0;
                         }
                         else if (this.timeSkill == 300)
                         {

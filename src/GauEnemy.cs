@@ -22,6 +22,8 @@ public class GauEnemy : Enemy
         // The barrel is a child of the left-hand bone and is hidden until the throw; its collider
         // component is what later sets off the explosion.
         this.objThungRuou = this.transform.Find("hong/nguc/L_tay1/L_tay2/L_tay3/caithungClone").gameObject;
+        this.tranTay = this.objThungRuou.transform.parent;
+        this.posThungRuou = this.objThungRuou.transform.localPosition;
         this.coli = this.objThungRuou.AddComponent<ColliderBinhRuou>();
         this.animBinhRuou = this.objThungRuou.GetComponent<Animation>();
         this.objThungRuou.SetActive(false);
@@ -76,11 +78,13 @@ public class GauEnemy : Enemy
             str
         }))) as GameObject;
         EffectThungRuu effectThungRuu = new EffectThungRuu(gameObject2, 100);
-        // A clone is shattered rather than the original barrel, which is hidden again so a later
-        // throw can reuse it.
+        // A clone is shattered rather than the original barrel, which is hidden again and put back
+        // in the hand so a later throw can reuse it.
         effectThungRuu.objThungRuou = UnityEngine.Object.Instantiate<GameObject>(this.objThungRuou);
         effectThungRuu.objThungRuou.SetActive(true);
         this.objThungRuou.SetActive(false);
+        this.objThungRuou.transform.parent = this.tranTay;
+        this.objThungRuou.transform.localPosition = this.posThungRuou;
         effectThungRuu.tranManh = new Transform[effectThungRuu.objThungRuou.transform.childCount];
         for (int i = 0; i < effectThungRuu.objThungRuou.transform.childCount; i++)
         {
@@ -195,6 +199,10 @@ public class GauEnemy : Enemy
     }
 
     private GameObject objThungRuou;
+
+    private Transform tranTay;
+
+    private Vector3 posThungRuou;
 
     private Animation animBinhRuou;
 

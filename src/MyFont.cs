@@ -87,6 +87,12 @@ public class MyFont
 						break;
 					}
 				}
+				// Stopped by the width, end is the first unmeasured character: step back onto the
+				// last one in tmp, so the line is the text measured.
+				if (end != (len - 1) && src[end] != '\n' && end > start)
+				{
+					end--;
+				}
 				// If the cut lands inside a word, walk end back to the last non-space character
 				// before a space or newline.
 				if (end != (len - 1) && src[end + 1] != ' ')
@@ -147,10 +153,13 @@ public class MyFont
 				for (; start != (len - 1) && src[start] == ' '; start++)
 				{
 				}
-				// Stopping when start reaches the last index drops that final character from the
-				// output.
+				// A start on the last index ends the loop, keeping that character if it is not blank.
 				if (start == (len - 1))
 				{
+					if (!char.IsWhiteSpace(src[start]))
+					{
+						v.Add(src.Substring(start));
+					}
 					break;
 				}
 				end = start; // bat dau xet tu cho cat' (dong tiep)
@@ -194,8 +203,7 @@ public class MyFont
 	}
 
 	/// <summary>
-	/// Reads 0xRRGGBB; dividing by 256 rather than 255 means 0xFF gives 255/256, not full
-	/// intensity.
+	/// Reads 0xRRGGBB; each channel is divided by 255, so 0xFF gives full intensity.
 	/// </summary>
 	public static Color getColor(int rgb)
 	{
@@ -203,9 +211,9 @@ public class MyFont
 		int i = rgb & 0xff;
 		int a = (rgb >> 8) & 0xff;
 		int a2 = (rgb >> 16) & 0xff;
-		b = i / 256f;
-		g = a / 256f;
-		r = a2 / 256f;
+		b = i / 255f;
+		g = a / 255f;
+		r = a2 / 255f;
 		return new Color(r, g, b);
 	}
 
@@ -253,6 +261,10 @@ public class MyFont
 						end = len - 1;
 						break;
 					}
+				}
+				if (end != (len - 1) && src[end] != '\n' && end > start)
+				{
+					end--;
 				}
 				if (end != (len - 1) && src[end + 1] != ' ')
 				{
@@ -308,6 +320,10 @@ public class MyFont
 				}
 				if (start == (len - 1))
 				{
+					if (!char.IsWhiteSpace(src[start]))
+					{
+						v.Add(src.Substring(start));
+					}
 					break;
 				}
 				end = start; // bat dau xet tu cho cat' (dong tiep)

@@ -106,8 +106,8 @@ public class MySkill
 			Transform child = obj.transform.GetChild(i);
 			listPart[i] = child.GetComponent<ParticleSystem>();
 		}
-		// A child or root without a ParticleSystem leaves a null slot here, and the stop check in
-		// update() then throws.
+		// A child or root without a ParticleSystem leaves a null slot here, which update() and
+		// setOffLoop() skip.
 		listPart[listPart.Length - 1] = transform.GetComponent<ParticleSystem>();
 		switch (t)
 		{
@@ -295,7 +295,7 @@ public class MySkill
 		// Removal waits until every particle system has stopped.
 		for (int i = 0; i < listPart.Length; i++)
 		{
-			if (!listPart[i].isStopped)
+			if (listPart[i] != null && !listPart[i].isStopped)
 			{
 				return;
 			}
@@ -310,7 +310,10 @@ public class MySkill
 	{
 		for (int i = 0; i < listPart.Length; i++)
 		{
-			listPart[i].loop = false;
+			if (listPart[i] != null)
+			{
+				listPart[i].loop = false;
+			}
 		}
 		isLoop = false;
 	}

@@ -179,7 +179,7 @@ public class PhapSuEnemy : Enemy
 					if (timeSkill > 65 && objEffSkill != null)
 					{
 						// Moves toward the avatar's mid-height, offset toward the camera by 0.5.
-						objEffSkill.transform.position = Vector3.MoveTowards(position: MapScr.gI().avatar.transform.position + new Vector3(0f, MapScr.gI().avatar.size.y / 2f, -0.5f), current: objEffSkill.transform.position, maxDistanceDelta: 15f * Time.deltaTime);
+						objEffSkill.transform.position = Vector3.MoveTowards(target: MapScr.gI().avatar.transform.position + new Vector3(0f, MapScr.gI().avatar.size.y / 2f, -0.5f), current: objEffSkill.transform.position, maxDistanceDelta: 15f * Time.deltaTime);
 					}
 				}
 			}

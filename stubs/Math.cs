@@ -101,12 +101,12 @@ namespace UnityEngine
 			return a + (b - a) * t;
 		}
 
-		public static Vector3 MoveTowards(Vector3 current, Vector3 position, float maxDistanceDelta)
+		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
 		{
-			Vector3 d = position - current;
+			Vector3 d = target - current;
 			float m = d.magnitude;
 			if (m <= maxDistanceDelta || m == 0f)
-				return position;
+				return target;
 			return current + d / m * maxDistanceDelta;
 		}
 

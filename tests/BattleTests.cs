@@ -135,14 +135,31 @@ public class BattleTests
 		{
 			MapScr scr = join(level);
 			int he = scr.enemy.type_He;
+			Transform barrel = scr.enemy is GauEnemy ? scr.enemy.transform.Find("hong/nguc/L_tay1/L_tay2/L_tay3/caithungClone") : null;
+			Transform hand = barrel?.parent;
 			scr.doneFire(true);
 			setBoard(new int[] { he == 0 ? 5 : 0, he == 1 ? 5 : 1, he == 2 ? 5 : 2, 3 }, moveRow7(he));
 			CRes.random.r = new System.Random(2);
 			waitHeroTurn();
 			int armour = UpgradeScr.listDefInfo[1 + he].getDef();
 			Assert.Equal(DataGame.getHP() - 3 * scr.enemy.dameHPSkill - (200 - armour), scr.avatar.HP_To);
+			// Gau's barrel, once exploded, is back in its hand for the next throw.
+			if (barrel != null)
+				Assert.Same(hand, barrel.parent);
 			GameRunner.AssertNoErrors();
 		}
+	}
+
+	[Fact]
+	public void AnEffectWithoutParticleSystemsEndsOnceItsLoopIsOff()
+	{
+		GameObject obj = new GameObject("effect");
+		new GameObject("child").transform.parent = obj.transform;
+		MySkill skill = new MySkill(obj, MySkill.Skill_LOC_XOAY, 0);
+		skill.isLoop = true;
+		skill.timeOffLoop = 1;
+		skill.update();
+		Assert.True(skill.isRemove);
 	}
 
 	[Fact]
@@ -194,6 +211,9 @@ public class BattleTests
 			Assert.Equal(posCamera, MyCanvas.camera.transform.position);
 			Assert.True(scr.card[0][0].transform.gameObject.activeInHierarchy);
 			Assert.Equal(2 * UpgradeScr.skill[i].getDame(), hp - scr.enemy.HP_To - scr.enemy.DEF_To);
+			// The hero's action ends with the special.
+			GameRunner.Frames(50);
+			Assert.Equal(0, scr.avatar.action);
 		}
 		Assert.DoesNotContain(scr.listSkillEffect, s => s.type == MySkill.SKILL_SPECIAL_DRAGON);
 		GameRunner.AssertNoErrors();

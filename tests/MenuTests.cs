@@ -261,4 +261,12 @@ public class MenuTests
 		GameRunner.Restart();
 		Assert.Equal("Hero", UpgradeScr.namePLayer);
 	}
+
+	[Fact]
+	public void WrappingKeepsALastOneLetterWord()
+	{
+		string[] lines = new string[] { "abcde fghij", "k" };
+		Assert.Equal(lines, new MyFont().splitStrInLine("abcde fghij k", 110, null, 20));
+		Assert.Equal(lines, MyFont.splitStrInLine("abcde fghij k", 110, 20));
+	}
 }
