@@ -25,7 +25,7 @@ public class Avatar : MyObject
 
     public Avatar()
     {
-        catalory = 0;
+        catalory = AVATAR;
     }
 
     public void create()
@@ -152,7 +152,7 @@ public class Avatar : MyObject
     {
         switch (this.action)
         {
-            case 4:
+            case T_SKILL:
                 this.timeSkill++;
                 switch (this.indexSkill)
                 {
@@ -169,7 +169,7 @@ public class Avatar : MyObject
                                 break;
                             case 160:
                                 MapScr.gI().enemy.setStand();
-                                this.action = 0;
+                                this.action = T_NOTHING;
                                 MapScr.gI().doneFireSkill();
                                 break;
                         }
@@ -189,7 +189,7 @@ public class Avatar : MyObject
                                 break;
                             case 300:
                                 MapScr.gI().enemy.setStand();
-                                this.action = 0;
+                                this.action = T_NOTHING;
                                 MapScr.gI().doneFireSkill();
                                 break;
                         }
@@ -214,13 +214,13 @@ public class Avatar : MyObject
                         else if (this.timeSkill == 250)
                         {
                             MapScr.gI().enemy.setStand();
-                            this.action = 0;
+                            this.action = T_NOTHING;
                             MapScr.gI().doneFireSkill();
                         }
                         break;
                 }
                 break;
-            case 5:
+            case T_SKILL_SPECIAL:
                 this.timeSkill++;
                 switch (this.indexSkill)
                 {
@@ -264,7 +264,7 @@ public class Avatar : MyObject
                         }
                         else if (this.timeSkill == 500)
                         {
-                            this.action = 0;
+                            this.action = T_NOTHING;
                             // Clearing skill here stops the projectile and camera tracking below,
                             // which depends on skill being non-null.
                             this.skill = null;
@@ -301,7 +301,7 @@ public class Avatar : MyObject
                         {
                             this.setStand();
                             this.posLook = this.posKeDich;
-                            this.action = 0;
+                            this.action = T_NOTHING;
                         }
                         else if (this.timeSkill == 300)
                         {
@@ -379,7 +379,7 @@ public class Avatar : MyObject
                         }
                         else if (this.timeSkill == 430)
                         {
-                            this.action = 0;
+                            this.action = T_NOTHING;
                             MapScr.gI().enemy.setStand();
                             MapScr.gI().closeSkillSpecial();
                         }
@@ -406,16 +406,16 @@ public class Avatar : MyObject
         switch (indexSkill)
         {
             case 3:
-                this.action = 4;
+                this.action = T_SKILL;
                 this.anim.Play("skill0");
                 break;
             case 5:
-                this.action = 4;
+                this.action = T_SKILL;
                 this.anim.Play("skill1");
                 MapScr.gI().setSkill(this.dameSkill);
                 break;
             case 1:
-                this.action = 4;
+                this.action = T_SKILL;
                 this.anim.Play("special0");
                 break;
         }
@@ -434,13 +434,13 @@ public class Avatar : MyObject
         switch (indexSkillSpecial) 
         {
             case 0:
-                this.action = 5;
+                this.action = T_SKILL_SPECIAL;
                 break;
             case 1:
-                this.action = 5;
+                this.action = T_SKILL_SPECIAL;
                 break;
             case 2:
-                this.action = 5;
+                this.action = T_SKILL_SPECIAL;
                 break;
         }
     }
@@ -477,7 +477,7 @@ public class Avatar : MyObject
                 {
                     this.setAnimStand();
                     MapScr.gI().enemy.setStand();
-                    this.action = 2;
+                    this.action = T_MOVE_BACK;
                     this.anim.Play("walk");
                     this.posLook = this.posOld;
                     this.posTo = this.posOld;
@@ -513,7 +513,7 @@ public class Avatar : MyObject
                 {
                     this.setAnimStand();
                     MapScr.gI().enemy.setStand();
-                    this.action = 2;
+                    this.action = T_MOVE_BACK;
                     this.anim.Play("walk");
                     this.posLook = this.posOld;
                     this.posTo = this.posOld;
@@ -552,7 +552,7 @@ public class Avatar : MyObject
                 {
                     this.setAnimStand();
                     MapScr.gI().enemy.setStand();
-                    this.action = 2;
+                    this.action = T_MOVE_BACK;
                     this.anim.Play("walk");
                     this.posLook = this.posOld;
                     this.posTo = this.posOld;
@@ -572,7 +572,7 @@ public class Avatar : MyObject
                 {
                     this.setAnimStand();
                     MapScr.gI().enemy.setStand();
-                    this.action = 2;
+                    this.action = T_MOVE_BACK;
                     this.anim.Play("walk");
                     this.posLook = this.posOld;
                     this.posTo = this.posOld;
@@ -586,7 +586,7 @@ public class Avatar : MyObject
 
     public override void createAttackNormal()
     {
-        this.action = 3;
+        this.action = T_ATTACK;
         // updateAttackNormal counts this down from 100 once per call, so every hit frame below is
         // read as "ticks remaining", not ticks elapsed.
         this.timeEndAnimAttackNormal = 100;

@@ -37,7 +37,7 @@ public class ChoBaDauEnemy : Enemy
 		this.timeSkill = 0;
 		this.indexSkill = indexSkill;
 		this.dameSkill = dame;
-		this.action = 4;
+		this.action = T_SKILL;
 		this.anim.Play("attack2");
 		// The collider stays disabled for the whole skill and is enabled again only when the skill
 		// ends after tick 60.
@@ -48,7 +48,7 @@ public class ChoBaDauEnemy : Enemy
 	{
 		switch (this.action)
 		{
-		case 4:
+		case T_SKILL:
 			this.timeSkill++;
 			// setSkillHe is called on ticks 20..49; each element acts only on exact ticks inside
 			// that range.
@@ -66,7 +66,7 @@ public class ChoBaDauEnemy : Enemy
 			{
 				this.anim["attack2"].speed = 1f;
 				MapScr.gI().setAttackDame(this.dameSkill, false);
-				if (this.type_He == 0)
+				if (this.type_He == LUA)
 				{
 					GameObject gameObject = GResource.Instantiate(GResource.objFire_1_0, Vector3.zero);
 					gameObject.transform.position = MapScr.gI().avatar.transform.position + new Vector3(0f, 0.3f, 0f);
@@ -77,7 +77,7 @@ public class ChoBaDauEnemy : Enemy
 			else if (this.timeSkill > 60 && !this.anim.IsPlaying("attack2"))
 			{
 				this.setStand();
-				this.action = 0;
+				this.action = T_NOTHING;
 				this.timeSkill = 0;
 				this.boxCollider.enabled = true;
 				MapScr.gI().doneFireSkillBoss();
@@ -92,33 +92,33 @@ public class ChoBaDauEnemy : Enemy
 		Transform transform2 = this.transform.Find("root1/Pelvis/Spine1/Spine2/Neck/Head/Ponytail2/pos");
 		switch (this.type_He)
 		{
-		case 0:
+		case LUA:
 			if (this.timeSkill == 20)
 			{
 				this.objEffSkill = new GameObject[2];
 				this.objEffSkill[0] = GResource.Instantiate(Resources.Load<GameObject>("effect/boss/3/FireThrower_w_smoke"), transform.position + new Vector3(0f, 0.1f, 0f));
-				MySkill mySkill = new MySkill(this.objEffSkill[0], 13, 0);
-				mySkill.step = 0;
+				MySkill mySkill = new MySkill(this.objEffSkill[0], MySkill.SKILL_BOSS_3, 0);
+				mySkill.step = MySkill.STEP_1;
 				mySkill.isLoop = true;
 				mySkill.timeRemove = 100;
 				MapScr.gI().listSkillEffect.Add(mySkill);
 				this.objEffSkill[1] = GResource.Instantiate(Resources.Load<GameObject>("effect/boss/3/FireThrower_w_smoke"), transform2.position + new Vector3(0f, 0.1f, 0f));
-				MySkill mySkill2 = new MySkill(this.objEffSkill[1], 13, 0);
-				mySkill2.step = 0;
+				MySkill mySkill2 = new MySkill(this.objEffSkill[1], MySkill.SKILL_BOSS_3, 0);
+				mySkill2.step = MySkill.STEP_1;
 				mySkill2.isLoop = true;
 				mySkill2.timeRemove = 100;
 				MapScr.gI().listSkillEffect.Add(mySkill2);
 				MySound.playSound(12, 1f);
 			}
 			break;
-		case 2:
+		case BANG:
 			if (this.timeSkill == 20)
 			{
 				this.boxCollider.enabled = false;
 				GameObject gameObject = GResource.Instantiate(Main.loadObj("boss/boss/3/skill/2/StarfallSparks"), transform.position + new Vector3(0f, 0.1f, 0f));
 				gameObject.transform.eulerAngles = new Vector3(0f, 0f, -90f);
-				MySkill mySkill3 = new MySkill(gameObject, 13, 0);
-				mySkill3.step = 0;
+				MySkill mySkill3 = new MySkill(gameObject, MySkill.SKILL_BOSS_3, 0);
+				mySkill3.step = MySkill.STEP_1;
 				mySkill3.isLoop = true;
 				mySkill3.timeRemove = 100;
 				MapScr.gI().listSkillEffect.Add(mySkill3);
@@ -136,7 +136,7 @@ public class ChoBaDauEnemy : Enemy
 				MapScr.listEffect.Add(item2);
 			}
 			break;
-		case 1:
+		case SET:
 			if (this.timeSkill == 20)
 			{
 				GameObject gameObject4 = Main.loadmap("boss/boss/2/skill/1/PhotonShotMobile");
@@ -144,8 +144,8 @@ public class ChoBaDauEnemy : Enemy
 				component.Target = MapScr.gI().avatar.gameObject;
 				gameObject4.transform.position = transform.position + new Vector3(0f, 0.1f, 0f);
 				gameObject4.transform.eulerAngles = new Vector3(0f, -90f, 0f);
-				MySkill mySkill4 = new MySkill(gameObject4, 12, 0);
-				mySkill4.step = 0;
+				MySkill mySkill4 = new MySkill(gameObject4, MySkill.SKILL_BOSS_2, 0);
+				mySkill4.step = MySkill.STEP_1;
 				mySkill4.isLoop = true;
 				mySkill4.timeRemove = 400;
 				mySkill4.posTo = MapScr.gI().avatar.transform.position + new Vector3(0f, MapScr.gI().avatar.size.y, 0f);
@@ -176,7 +176,7 @@ public class ChoBaDauEnemy : Enemy
 		{
 			this.setAnimStand();
 			MapScr.gI().avatar.setStand();
-			this.action = 2;
+			this.action = T_MOVE_BACK;
 			this.anim.Play("walk");
 			this.posLook = this.posOld;
 			this.posTo = this.posOld;

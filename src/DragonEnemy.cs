@@ -35,7 +35,7 @@ public class DragonEnemy : Enemy {
 		timeSkill = 0;
 		this.indexSkill = indexSkill;
 		dameSkill = dame;
-		action = 4;
+		action = T_SKILL;
 		Out.println("setSkill: " + indexSkill);
 	}
 	
@@ -45,7 +45,7 @@ public class DragonEnemy : Enemy {
 	/// </summary>
 	public override void updateSkill(){
 		switch(action){
-		case 4:
+		case T_SKILL:
 			timeSkill++;
 			if(indexSkill == 1){
 				if(timeSkill == 10){
@@ -73,7 +73,7 @@ public class DragonEnemy : Enemy {
 					setStand();
 					MapScr.gI().avatar.setStand();
 					MapScr.gI().doneFireSkillBoss();
-					action = 0;
+					action = T_NOTHING;
 					timeSkill = 0;
 					MapScr.gI().avatar.boxCollider.enabled = true;
 				}
@@ -93,7 +93,7 @@ public class DragonEnemy : Enemy {
 					setStand();
 					MapScr.gI().avatar.setStand();
 					MapScr.gI().doneFireSkillBoss();
-					action = 0;
+					action = T_NOTHING;
 					timeSkill = 0;
 				}
 			}else if(indexSkill == 3){
@@ -128,7 +128,7 @@ public class DragonEnemy : Enemy {
 					setStand();
 					MapScr.gI().avatar.setStand();
 					MapScr.gI().doneFireSkillBoss();
-					action = 0;
+					action = T_NOTHING;
 					timeSkill = 0;
 				}
 				// This runs every tick after 70, moving the ball 5 units per second toward the
@@ -159,7 +159,7 @@ public class DragonEnemy : Enemy {
 		if(!anim.IsPlaying(anim_Attacknormal)){
 			setAnimStand();
 			MapScr.gI().avatar.setStand();
-			action = 2;
+			action = T_MOVE_BACK;
 			anim.Play("walk");
 			posLook = posOld;
 			posTo = posOld;

@@ -106,7 +106,7 @@ public class Enemy : MyObject {
 	}
 	
 	public Enemy(){
-		catalory = 1;
+		catalory = ENEMY;
 		// For direction i, each column pair (0,1), (2,3), (4,5), (6,7) gives offsets of two cards
 		// that must share the checked card's ID for a swap to make three in a row.
 		xSelect = new int[4][];

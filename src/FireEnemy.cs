@@ -22,13 +22,13 @@ public class FireEnemy : Enemy {
 		boxCollider = gameObject.GetComponent<BoxCollider>();
 		Transform tranName = null;
 		switch(type_He){
-		case 0:
+		case LUA:
 			tranName = transform.Find("hair_2");
 			break;
-		case 1:
+		case SET:
 			tranName = transform.Find("hair_2");
 			break;
-		case 2:
+		case BANG:
 			tranName = transform.Find("ice1");
 			break;
 		}
@@ -50,20 +50,20 @@ public class FireEnemy : Enemy {
 		string[] a = new string[]{"fire","thunder","ice"};
 		objSkillNormal = GResource.Instantiate ( Main.loadObj( "effect/boss/2/Effect15_Optimized "+a[type_He]), pos);
 		objSkillNormal.transform.eulerAngles = new Vector3(0, -90, 0);
-		MySkill a0 = new MySkill(objSkillNormal, 12, 0);
-		a0.step = 0;
+		MySkill a0 = new MySkill(objSkillNormal, MySkill.SKILL_BOSS_2, 0);
+		a0.step = MySkill.STEP_1;
 		a0.isLoop = true;
 		a0.timeRemove = 400;
 		MapScr.gI().listSkillEffect.Add(a0);
 		
-		action = 4;
+		action = T_SKILL;
 		indexSkill = 0;
 		timeSkill = 0;
 	}
 	
 	public override void updateSkill(){
 		switch(action){
-		case 4:
+		case T_SKILL:
 			timeSkill++;
 			Out.println("updateSkill: " + indexSkill);
 			if(indexSkill == 0){
@@ -76,7 +76,7 @@ public class FireEnemy : Enemy {
 					setStand();
 					MapScr.gI().avatar.setStand();
 					MapScr.gI().doneFire(false);
-					action = 0;
+					action = T_NOTHING;
 					timeSkill = 0;
 				}else if(timeSkill == 145){
 					MapScr.gI().setAttackNormal(false);
@@ -91,7 +91,7 @@ public class FireEnemy : Enemy {
 					setStand();
 					MapScr.gI().avatar.setStand();
 					MapScr.gI().doneFireSkillBoss();
-					action = 0;
+					action = T_NOTHING;
 				}
 			}
 			break;
@@ -100,40 +100,40 @@ public class FireEnemy : Enemy {
 	
 	void setSkillHe(){
 		switch(type_He){
-		case 0:
+		case LUA:
 			// Fire spawns two projectiles, at ticks 20 and 25. The other elements spawn one at
 			// tick 20.
 			if(timeSkill == 20 || timeSkill == 25){
 				objSkillNormal = GResource.Instantiate(GResource.objSkillBoss_2[1], tranTay.position);
 				objSkillNormal.transform.eulerAngles = new Vector3(0, -90, 0);
-				MySkill a0 = new MySkill(objSkillNormal, 12, 0);
-				a0.step = 0;
+				MySkill a0 = new MySkill(objSkillNormal, MySkill.SKILL_BOSS_2, 0);
+				a0.step = MySkill.STEP_1;
 				a0.isLoop = true;
 				a0.timeRemove = 400;
 				MapScr.gI().listSkillEffect.Add(a0);
 			}
 			break;
-		case 1:
+		case SET:
 			if(timeSkill == 20){
 				objSkillNormal = (GameObject)Main.loadmap ("boss/boss/2/skill/1/PhotonShotMobile");
 				EffectSettings effect = objSkillNormal.GetComponent<EffectSettings>();
 				effect.Target = MapScr.gI().avatar.gameObject;
 				objSkillNormal.transform.position = tranTay.position;
 				objSkillNormal.transform.eulerAngles = new Vector3(0, -90, 0);
-				MySkill a0 = new MySkill(objSkillNormal, 12, 0);
-				a0.step = 0;
+				MySkill a0 = new MySkill(objSkillNormal, MySkill.SKILL_BOSS_2, 0);
+				a0.step = MySkill.STEP_1;
 				a0.isLoop = true;
 				a0.timeRemove = 400;
 				a0.posTo = MapScr.gI().avatar.transform.position + new Vector3(0, MapScr.gI().avatar.size.y, 0);
 				MapScr.gI().listSkillEffect.Add(a0);
 			}
 			break;
-		case 2:
+		case BANG:
 			if(timeSkill == 20){
 				objSkillNormal = (GameObject)Main.loadmap ("boss/boss/2/skill/2/ParticleScale");
 				objSkillNormal.transform.position = tranTay.position;
-				MySkill a0 = new MySkill(objSkillNormal, 18, 0);
-				a0.step = 0;
+				MySkill a0 = new MySkill(objSkillNormal, MySkill.SKILL_BOSS_BANG_2, 0);
+				a0.step = MySkill.STEP_1;
 				a0.isLoop = true;
 				a0.timeRemove = 400;
 				a0.posTo = new Vector3(MapScr.gI().avatar.transform.position.x, tranTay.position.y, MapScr.gI().avatar.transform.position.z);
@@ -148,7 +148,7 @@ public class FireEnemy : Enemy {
 		// The passed index is ignored. This class always uses timeline 1.
 		this.indexSkill = 1;
 		dameSkill = dame;
-		action = 4;
+		action = T_SKILL;
 		anim.Play("attack2");
 	}
 	

@@ -54,17 +54,17 @@ public class GauEnemy : Enemy
         {
             // Fire additionally places an ignition effect 0.3 above the avatar, kept for 200
             // frames.
-            case 0:
+            case LUA:
                 str = "FireExplosionNapalm";
                 GameObject gameObject = GResource.Instantiate(GResource.objFire_1_0, Vector3.zero);
                 gameObject.transform.position = MapScr.gI().avatar.transform.position + new Vector3(0f, 0.3f, 0f);
                 MyEffect item = new MyEffect(gameObject, 200);
                 MapScr.listEffect.Add(item);
                 break;
-            case 1:
+            case SET:
                 str = "LightningStrike";
                 break;
-            case 2:
+            case BANG:
                 str = "LightningBlast";
                 break;
         }
@@ -117,7 +117,7 @@ public class GauEnemy : Enemy
         {
             return;
         }
-        this.action = 4;
+        this.action = T_SKILL;
         this.anim.Play("attack2");
         // The boss collider is off during the throw, presumably so the barrel does not strike the
         // boss itself.
@@ -129,7 +129,7 @@ public class GauEnemy : Enemy
     {
         switch (this.action)
         {
-            case 4:
+            case T_SKILL:
                 this.timeSkill++;
                 // Frame 20 is the release: the barrel is unparented from the hand, armed with the
                 // explosion callback, and launched by physics.
@@ -149,7 +149,7 @@ public class GauEnemy : Enemy
                 // happen before then to land inside the turn.
                 if (this.timeSkill == 80)
                 {
-                    this.action = 0;
+                    this.action = T_NOTHING;
                     Out.println("updateSkill");
                     MapScr.gI().doneFireSkillBoss();
                     MapScr.gI().avatar.setStand();
@@ -173,7 +173,7 @@ public class GauEnemy : Enemy
         {
             setAnimStand();
             MapScr.gI().avatar.setStand();
-            action = 2;
+            action = T_MOVE_BACK;
             anim.Play("walk");
             posLook = posOld;
             posTo = posOld;

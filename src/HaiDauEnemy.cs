@@ -17,7 +17,7 @@ public class HaiDauEnemy : Enemy
         this.anim = this.gameObject.GetComponent<Animation>();
         // The constructor's type is overridden here, so this boss always uses the LightningBlast
         // effect.
-        this.type_He = 2;
+        this.type_He = BANG;
         Transform transform = this.transform.Find("root/hip/joint2/head1");
         this.loadEffHe(transform.Find("eff"));
         this.posName = transform.Find("name");
@@ -41,7 +41,7 @@ public class HaiDauEnemy : Enemy
         {
             return;
         }
-        this.action = 4;
+        this.action = T_SKILL;
         this.anim.Play("attack2");
         
     }
@@ -50,7 +50,7 @@ public class HaiDauEnemy : Enemy
     {
         switch (this.action)
         {
-            case 4:
+            case T_SKILL:
                 this.timeSkill++;
                 // Damage lands at frame 40 and the turn ends at frame 140; the else-if keeps these
                 // two steps in different frames.
@@ -76,17 +76,17 @@ public class HaiDauEnemy : Enemy
         string str = string.Empty;
         switch (this.type_He)
         {
-            case 0:
+            case LUA:
                 str = "FireExplosionNapalm";
                 GameObject gameObject2 = GResource.Instantiate(GResource.objFire_1_0, Vector3.zero);
                 gameObject2.transform.position = MapScr.gI().avatar.transform.position + new Vector3(0f, 0.3f, 0f);
                 MyEffect item = new MyEffect(gameObject2, 200);
                 MapScr.listEffect.Add(item);
                 break;
-            case 1:
+            case SET:
                 str = "LightningStrike";
                 break;
-            case 2:
+            case BANG:
                 str = "LightningBlast";
                 break;
         }
@@ -116,7 +116,7 @@ public class HaiDauEnemy : Enemy
         if (!anim.IsPlaying(anim_Attacknormal))
         {
             setAnimStand();
-            action = 2;
+            action = T_MOVE_BACK;
             anim.Play("walk");
             posLook = posOld;
             posTo = posOld;

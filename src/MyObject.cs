@@ -113,7 +113,7 @@ public class MyObject
     {
         switch (this.action)
         {
-            case 1:
+            case T_MOVE_FIRE:
                 // Moves at 8 units per second regardless of frame rate; 0.1 is the arrival
                 // tolerance.
                 this.transform.position = Vector3.MoveTowards(this.transform.position, this.posTo, 8f * Time.deltaTime);
@@ -122,18 +122,18 @@ public class MyObject
                     this.createAttackNormal();
                 }
                 break;
-            case 2:
+            case T_MOVE_BACK:
                 this.transform.position = Vector3.MoveTowards(this.transform.position, this.posTo, 8f * Time.deltaTime);
                 if (Vector3.Distance(this.transform.position, this.posTo) < 0.1f)
                 {
-                    this.action = 0;
+                    this.action = T_NOTHING;
                     this.anim.Play("stand");
                     this.posLook = this.posKeDich;
-                    // Tells MapScr whose turn has finished: true for the avatar (catalory 0).
-                    MapScr.gI().doneFire(this.catalory == 0);
+                    // Tells MapScr whose turn has finished: true for the avatar.
+                    MapScr.gI().doneFire(this.catalory == AVATAR);
                 }
                 break;
-            case 3:
+            case T_ATTACK:
                 this.updateAttackNormal();
                 break;
         }
@@ -143,8 +143,8 @@ public class MyObject
 
     public virtual void createAttackNormal()
     {
-        this.action = 3;
-        this.anim.Play("attacknormal");
+        this.action = T_ATTACK;
+        this.anim.Play(anim_Attacknormal);
         this.timeEndAnimAttackNormal = 100;
     }
 
@@ -159,7 +159,7 @@ public class MyObject
         if (this.timeEndAnimAttackNormal == 0)
         {
             this.setAnimStand();
-            this.action = 2;
+            this.action = T_MOVE_BACK;
             this.anim.Play("walk");
             this.posLook = this.posOld;
             this.posTo = this.posOld;
@@ -272,7 +272,7 @@ public class MyObject
 
     public virtual void setFire(Vector3 posTo)
     {
-        this.action = 1;
+        this.action = T_MOVE_FIRE;
         this.anim.CrossFade("walk");
         this.posTo = posTo;
     }

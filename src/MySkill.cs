@@ -112,7 +112,7 @@ public class MySkill
 		switch (t)
 		{
 		// Freeze effect: the "Sphere" child's fader later decides when the second stage ends.
-		case 5:
+		case Skill_FREEZE:
 		{
 			Transform transform = obj.transform.Find("Sphere");
 			if (transform != null)
@@ -124,7 +124,7 @@ public class MySkill
 		}
 		// Special dragon: looks up child transforms by path; either stays null if the prefab lacks
 		// it.
-		case 15:
+		case SKILL_SPECIAL_DRAGON:
 			objSubDragon = this.transform.Find("CamShakeOut");
 			objDummy = this.transform.Find("Dragon/Dummy001");
 			break;
@@ -145,14 +145,14 @@ public class MySkill
 				isRemove = true;
 			}
 		}
-		// Types 2 and 3 move themselves or not at all, so they are excluded from the shared glide
-		// toward posTo.
-		if (transform != null && posTo != transform.position && type != 2 && type != 3)
+		// SKILL_FIRE_RUN and SKILL_1 move themselves or not at all, so they are excluded from the
+		// shared glide toward posTo.
+		if (transform != null && posTo != transform.position && type != SKILL_FIRE_RUN && type != SKILL_1)
 		{
 			transform.position = Vector3.MoveTowards(transform.position, posTo, 5f * Time.deltaTime);
-			// Type 18 spawns a lightning blast on the avatar every frame while it is within 1.5
-			// units of posTo, and is marked for removal once within 0.1.
-			if (Vector3.Distance(transform.position, posTo) < 1.5f && type == 18)
+			// SKILL_BOSS_BANG_2 spawns a lightning blast on the avatar every frame while it is within
+			// 1.5 units of posTo, and is marked for removal once within 0.1.
+			if (Vector3.Distance(transform.position, posTo) < 1.5f && type == SKILL_BOSS_BANG_2)
 			{
 				if (Vector3.Distance(transform.position, posTo) < 0.1f)
 				{
@@ -166,10 +166,10 @@ public class MySkill
 		}
 		switch (type)
 		{
-		case 15:
+		case SKILL_SPECIAL_DRAGON:
 			break;
-		case 2:
-			if (step == 0)
+		case SKILL_FIRE_RUN:
+			if (step == STEP_1)
 			{
 				// Lerp slows as it nears the enemy, so the 0.1 threshold is what ends the chase.
 				transform.position = Vector3.Lerp(transform.position, MapScr.gI().enemy.transform.position, 5f * Time.deltaTime);
@@ -177,15 +177,15 @@ public class MySkill
 				{
 					Vector3 pos2 = Camera.main.ScreenToWorldPoint(new Vector3(MapScr.gI().xBg + MapScr.gI().wBG - 35f * MyCanvas.perZoom, (float)Screen.height - MapScr.gI().yBg + 350f * MyCanvas.perZoom, 1f));
 					GameObject obj = GResource.Instantiate(GResource.objFire_1_0, pos2);
-					MySkill mySkill = new MySkill(obj, 2, 0);
+					MySkill mySkill = new MySkill(obj, SKILL_FIRE_RUN, 0);
 					mySkill.isLoop = true;
 					mySkill.isMyPlayer = true;
 					mySkill.timeOffLoop = 100;
-					mySkill.step = 1;
+					mySkill.step = STEP_2;
 					MapScr.gI().listSkillEffect.Add(mySkill);
-					// Setting type to 0 stops this case from running again, leaving only the
+					// Setting type to NONE stops this case from running again, leaving only the
 					// 100-frame removal countdown.
-					type = 0;
+					type = NONE;
 					timeRemove = 100;
 				}
 			}
@@ -210,8 +210,8 @@ public class MySkill
 				}
 			}
 			break;
-		case 5:
-			if (step == 0)
+		case Skill_FREEZE:
+			if (step == STEP_1)
 			{
 				if (timeOffLoop > 0)
 				{
@@ -220,11 +220,11 @@ public class MySkill
 					{
 						// Second freeze stage spawned when the first stage's countdown reaches
 						// zero; it waits on its fader before removing itself.
-						MySkill mySkill2 = new MySkill(UnityEngine.Object.Instantiate<GameObject>(GResource.objFreeze), 5, 0);
+						MySkill mySkill2 = new MySkill(UnityEngine.Object.Instantiate<GameObject>(GResource.objFreeze), Skill_FREEZE, 0);
 						Vector3 position = Camera.main.ScreenToWorldPoint(new Vector3(MapScr.gI().xBg + MapScr.gI().wBG - 35f * MyCanvas.perZoom, (float)Screen.height - MapScr.gI().yBg + 400f * MyCanvas.perZoom, 1f));
 						mySkill2.transform.position = position;
 						mySkill2.isLoop = true;
-						mySkill2.step = 1;
+						mySkill2.step = STEP_2;
 						MapScr.gI().listSkillEffect.Add(mySkill2);
 						MeshRenderer component = mySkill2.objTaget.GetComponent<MeshRenderer>();
 						component.material.SetColor("_Color", new Color(0.75686276f, 0.92156863f, 1f));
@@ -241,7 +241,7 @@ public class MySkill
 				component2.material.SetColor("_Black", new Color(0f, 0f, 0f));
 			}
 			break;
-		case 4:
+		case Skill_LOC_XOAY:
 			if (timeOffLoop > 0)
 			{
 				timeOffLoop--;
@@ -251,27 +251,27 @@ public class MySkill
 				}
 			}
 			break;
-		case 11:
+		case SKILL_GOI_THIEN_THACK:
 			timeStartAnimAttack++;
 			break;
-		case 3:
+		case SKILL_1:
 			timeStartAnimAttack++;
 			break;
-		case 6:
+		case SKILL_THIEN_THACH:
 			timeStartAnimAttack++;
 			if (timeStartAnimAttack == 20)
 			{
 				MapScr.gI().setAnimChar("attack");
 			}
 			break;
-		case 14:
+		case SKILL_DRAGON:
 			timeStartAnimAttack++;
 			if (timeStartAnimAttack == 20)
 			{
 				MapScr.gI().setAnimChar("attack");
 			}
 			break;
-		case 10:
+		case SKILL_PLAYER_5:
 			timeStartAnimAttack++;
 			timeStartAnimAttack++;
 			if (timeStartAnimAttack == 20)
@@ -279,10 +279,10 @@ public class MySkill
 				MapScr.gI().setAnimChar("attack");
 			}
 			break;
-		case 7:
+		case SKILL_BOSS_0:
 			timeStartAnimAttack++;
 			break;
-		case 8:
+		case SKILL_BOSS_1:
 			timeStartAnimAttack++;
 			break;
 		}

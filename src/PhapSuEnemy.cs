@@ -41,7 +41,7 @@ public class PhapSuEnemy : Enemy
 	/// </summary>
 	public override void setFire(Vector3 posTo)
 	{
-		action = 4;
+		action = T_SKILL;
 		indexSkill = 3;
 		timeSkill = 0;
 		anim.Play(anim_Attacknormal);
@@ -54,7 +54,7 @@ public class PhapSuEnemy : Enemy
 		// so the two can differ.
 		this.indexSkill = type_He;
 		dameSkill = dame;
-		action = 4;
+		action = T_SKILL;
 		switch (indexSkill)
 		{
 		case 0:
@@ -77,7 +77,7 @@ public class PhapSuEnemy : Enemy
 	{
 		switch (action)
 		{
-		case 4:
+		case T_SKILL:
 			timeSkill++;
 			if (indexSkill == 0)
 			{
@@ -98,7 +98,7 @@ public class PhapSuEnemy : Enemy
 					setStand();
 					MapScr.gI().avatar.setStand();
 					MapScr.gI().doneFireSkillBoss();
-					action = 0;
+					action = T_NOTHING;
 					timeSkill = 0;
 				}
 			}
@@ -115,7 +115,7 @@ public class PhapSuEnemy : Enemy
 					setStand();
 					MapScr.gI().avatar.setStand();
 					MapScr.gI().doneFireSkillBoss();
-					action = 0;
+					action = T_NOTHING;
 					timeSkill = 0;
 				}
 			}
@@ -137,7 +137,7 @@ public class PhapSuEnemy : Enemy
 					setStand();
 					MapScr.gI().avatar.setStand();
 					MapScr.gI().doneFireSkillBoss();
-					action = 0;
+					action = T_NOTHING;
 					timeSkill = 0;
 					Object.DestroyObject(objEffSkill);
 				}
@@ -172,7 +172,7 @@ public class PhapSuEnemy : Enemy
 						setStand();
 						MapScr.gI().avatar.setStand();
 						MapScr.gI().doneFire(false);
-						action = 0;
+						action = T_NOTHING;
 						timeSkill = 0;
 						Object.DestroyObject(objEffSkill);
 					}
