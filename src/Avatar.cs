@@ -278,14 +278,13 @@ public class Avatar : MyObject
                         {
                             if (this.timeSkill > 250)
                             {
-                                Vector3 posTo;
-                                this.skill.posTo = (posTo = Vector3.MoveTowards(this.skill.transform.position, MapScr.gI().enemy.transform.position, 2f * Time.deltaTime));
-                                this.skill.transform.position = posTo;
+                                this.skill.posTo = Vector3.MoveTowards(this.skill.transform.position, MapScr.gI().enemy.transform.position, 2f * Time.deltaTime);
+                                this.skill.transform.position = this.skill.posTo;
                             }
                             if (this.timeSkill > 20)
                             {
-                                Transform transform = this.skill.transform.Find("Dragon/Dummy001");
-                                MapScr.posLookAtCameraTo = transform.position;
+                                Transform tranDragon = this.skill.transform.Find("Dragon/Dummy001");
+                                MapScr.posLookAtCameraTo = tranDragon.position;
                                 if (MapScr.posLookAtCameraTo.y < this.transform.position.y)
                                 {
                                     MapScr.posLookAtCameraTo = new Vector3(MapScr.posLookAtCameraTo.x, this.transform.position.y, MapScr.posLookAtCameraTo.z);
@@ -448,11 +447,11 @@ public class Avatar : MyObject
     public override void setDamage()
     {
         base.setDamage();
-        GameObject gameObject = UnityEngine.Object.Instantiate(GResource.objEffBlood) as GameObject;
+        GameObject blood = UnityEngine.Object.Instantiate(GResource.objEffBlood) as GameObject;
         // Spawns the blood effect at half the collider height so it appears mid-body rather than
         // at the feet.
-        gameObject.transform.position = this.transform.position + new Vector3(0f, size.y/2f, 0f);
-        MapScr.addEffect(gameObject, 100);
+        blood.transform.position = this.transform.position + new Vector3(0f, size.y/2f, 0f);
+        MapScr.addEffect(blood, 100);
     }
 
     public override void updateAttackNormal()
@@ -486,9 +485,9 @@ public class Avatar : MyObject
             case 3:
                 if (this.timeEndAnimAttackNormal == 45)
                 {
-                    GameObject gameObject = Main.loadmap("boss/boss/1/effHit/CFXM2_GroundRockHit");
-                    gameObject.transform.position = MapScr.gI().enemy.transform.position;
-                    MapScr.addEffect(gameObject, 100);
+                    GameObject rockHit = Main.loadmap("boss/boss/1/effHit/CFXM2_GroundRockHit");
+                    rockHit.transform.position = MapScr.gI().enemy.transform.position;
+                    MapScr.addEffect(rockHit, 100);
                     MySound.playSound(1, 1f);
                 }
 
@@ -524,9 +523,9 @@ public class Avatar : MyObject
             default:
                 if (this.timeEndAnimAttackNormal == 0)
                 {
-                    GameObject gameObject2 = Main.loadmap("boss/boss/1/effHit/CFXM2_GroundRockHit");
-                    gameObject2.transform.position = MapScr.gI().enemy.transform.position;
-                    MapScr.addEffect(gameObject2, 100);
+                    GameObject rockHit = Main.loadmap("boss/boss/1/effHit/CFXM2_GroundRockHit");
+                    rockHit.transform.position = MapScr.gI().enemy.transform.position;
+                    MapScr.addEffect(rockHit, 100);
                     MySound.playSound(1, 1f);
                 }
                 else if (this.timeEndAnimAttackNormal == 94 || this.timeEndAnimAttackNormal == 70)

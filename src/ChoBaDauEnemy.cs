@@ -22,14 +22,14 @@ public class ChoBaDauEnemy : Enemy
 		this.transform.position = pos;
 		this.anim = this.gameObject.GetComponent<Animation>();
 		this.boxCollider = this.gameObject.GetComponent<BoxCollider>();
-		Transform transform = this.transform.Find("root1/Pelvis/Spine1/Spine2");
-		this.posName = (transform = transform.Find("name"));
+		Transform tranSpine = this.transform.Find("root1/Pelvis/Spine1/Spine2");
+		this.posName = tranSpine.Find("name");
 		this.size = this.boxCollider.bounds.size;
-		GameObject gameObject = Main.loadmap("boss/boss/shadow");
-		gameObject.transform.parent = this.transform;
-		gameObject.transform.localPosition = new Vector3(0f, 0f, 0.075f);
-		gameObject.transform.localScale = new Vector3(0.5f, 1f, 1.2f);
-		gameObject.transform.eulerAngles = new Vector3(0f, 0f, 18f);
+		GameObject shadow = Main.loadmap("boss/boss/shadow");
+		shadow.transform.parent = this.transform;
+		shadow.transform.localPosition = new Vector3(0f, 0f, 0.075f);
+		shadow.transform.localScale = new Vector3(0.5f, 1f, 1.2f);
+		shadow.transform.eulerAngles = new Vector3(0f, 0f, 18f);
 	}
 
 	public override void setSkill(int dame, int indexSkill)
@@ -68,9 +68,9 @@ public class ChoBaDauEnemy : Enemy
 				MapScr.gI().setAttackDame(this.dameSkill, false);
 				if (this.type_He == LUA)
 				{
-					GameObject gameObject = GResource.Instantiate(GResource.objFire_1_0, Vector3.zero);
-					gameObject.transform.position = MapScr.gI().avatar.transform.position + new Vector3(0f, 0.3f, 0f);
-					MyEffect item = new MyEffect(gameObject, 200);
+					GameObject objFire = GResource.Instantiate(GResource.objFire_1_0, Vector3.zero);
+					objFire.transform.position = MapScr.gI().avatar.transform.position + new Vector3(0f, 0.3f, 0f);
+					MyEffect item = new MyEffect(objFire, 200);
 					MapScr.listEffect.Add(item);
 				}
 			}
@@ -88,21 +88,21 @@ public class ChoBaDauEnemy : Enemy
 
 	private void setSkillHe()
 	{
-		Transform transform = this.transform.Find("root1/Pelvis/Spine1/Spine2/Neck/Head1/Ponytail2 1/pos");
-		Transform transform2 = this.transform.Find("root1/Pelvis/Spine1/Spine2/Neck/Head/Ponytail2/pos");
+		Transform tranPonytail1 = this.transform.Find("root1/Pelvis/Spine1/Spine2/Neck/Head1/Ponytail2 1/pos");
+		Transform tranPonytail2 = this.transform.Find("root1/Pelvis/Spine1/Spine2/Neck/Head/Ponytail2/pos");
 		switch (this.type_He)
 		{
 		case LUA:
 			if (this.timeSkill == 20)
 			{
 				this.objEffSkill = new GameObject[2];
-				this.objEffSkill[0] = GResource.Instantiate(Resources.Load<GameObject>("effect/boss/3/FireThrower_w_smoke"), transform.position + new Vector3(0f, 0.1f, 0f));
+				this.objEffSkill[0] = GResource.Instantiate(Resources.Load<GameObject>("effect/boss/3/FireThrower_w_smoke"), tranPonytail1.position + new Vector3(0f, 0.1f, 0f));
 				MySkill mySkill = new MySkill(this.objEffSkill[0], MySkill.SKILL_BOSS_3, 0);
 				mySkill.step = MySkill.STEP_1;
 				mySkill.isLoop = true;
 				mySkill.timeRemove = 100;
 				MapScr.gI().listSkillEffect.Add(mySkill);
-				this.objEffSkill[1] = GResource.Instantiate(Resources.Load<GameObject>("effect/boss/3/FireThrower_w_smoke"), transform2.position + new Vector3(0f, 0.1f, 0f));
+				this.objEffSkill[1] = GResource.Instantiate(Resources.Load<GameObject>("effect/boss/3/FireThrower_w_smoke"), tranPonytail2.position + new Vector3(0f, 0.1f, 0f));
 				MySkill mySkill2 = new MySkill(this.objEffSkill[1], MySkill.SKILL_BOSS_3, 0);
 				mySkill2.step = MySkill.STEP_1;
 				mySkill2.isLoop = true;
@@ -115,36 +115,36 @@ public class ChoBaDauEnemy : Enemy
 			if (this.timeSkill == 20)
 			{
 				this.boxCollider.enabled = false;
-				GameObject gameObject = GResource.Instantiate(Main.loadObj("boss/boss/3/skill/2/StarfallSparks"), transform.position + new Vector3(0f, 0.1f, 0f));
-				gameObject.transform.eulerAngles = new Vector3(0f, 0f, -90f);
-				MySkill mySkill3 = new MySkill(gameObject, MySkill.SKILL_BOSS_3, 0);
+				GameObject objSparks = GResource.Instantiate(Main.loadObj("boss/boss/3/skill/2/StarfallSparks"), tranPonytail1.position + new Vector3(0f, 0.1f, 0f));
+				objSparks.transform.eulerAngles = new Vector3(0f, 0f, -90f);
+				MySkill mySkill3 = new MySkill(objSparks, MySkill.SKILL_BOSS_3, 0);
 				mySkill3.step = MySkill.STEP_1;
 				mySkill3.isLoop = true;
 				mySkill3.timeRemove = 100;
 				MapScr.gI().listSkillEffect.Add(mySkill3);
-				GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load("boss/boss/3/skill/2/IcefallStorm")) as GameObject;
-				gameObject2.transform.position = transform.position + new Vector3(0f, 0.1f, 0f);
-				MyEffect item = new MyEffect(gameObject2, 150);
+				GameObject objStorm = UnityEngine.Object.Instantiate(Resources.Load("boss/boss/3/skill/2/IcefallStorm")) as GameObject;
+				objStorm.transform.position = tranPonytail1.position + new Vector3(0f, 0.1f, 0f);
+				MyEffect item = new MyEffect(objStorm, 150);
 				MapScr.listEffect.Add(item);
 				MySound.playSound(12, 1f);
 			}
 			else if (this.timeSkill == 25 || this.timeSkill == 29 || this.timeSkill == 39 || this.timeSkill == 49)
 			{
-				GameObject gameObject3 = UnityEngine.Object.Instantiate(Resources.Load("boss/boss/0/eff/2/StaticChargeEffect")) as GameObject;
-				gameObject3.transform.position = MapScr.gI().avatar.transform.position + new Vector3(0f, MapScr.gI().avatar.size.y / 2f, 0f);
-				MyEffect item2 = new MyEffect(gameObject3, 150);
+				GameObject objCharge = UnityEngine.Object.Instantiate(Resources.Load("boss/boss/0/eff/2/StaticChargeEffect")) as GameObject;
+				objCharge.transform.position = MapScr.gI().avatar.transform.position + new Vector3(0f, MapScr.gI().avatar.size.y / 2f, 0f);
+				MyEffect item2 = new MyEffect(objCharge, 150);
 				MapScr.listEffect.Add(item2);
 			}
 			break;
 		case SET:
 			if (this.timeSkill == 20)
 			{
-				GameObject gameObject4 = Main.loadmap("boss/boss/2/skill/1/PhotonShotMobile");
-				EffectSettings component = gameObject4.GetComponent<EffectSettings>();
-				component.Target = MapScr.gI().avatar.gameObject;
-				gameObject4.transform.position = transform.position + new Vector3(0f, 0.1f, 0f);
-				gameObject4.transform.eulerAngles = new Vector3(0f, -90f, 0f);
-				MySkill mySkill4 = new MySkill(gameObject4, MySkill.SKILL_BOSS_2, 0);
+				GameObject objPhoton = Main.loadmap("boss/boss/2/skill/1/PhotonShotMobile");
+				EffectSettings effect = objPhoton.GetComponent<EffectSettings>();
+				effect.Target = MapScr.gI().avatar.gameObject;
+				objPhoton.transform.position = tranPonytail1.position + new Vector3(0f, 0.1f, 0f);
+				objPhoton.transform.eulerAngles = new Vector3(0f, -90f, 0f);
+				MySkill mySkill4 = new MySkill(objPhoton, MySkill.SKILL_BOSS_2, 0);
 				mySkill4.step = MySkill.STEP_1;
 				mySkill4.isLoop = true;
 				mySkill4.timeRemove = 400;

@@ -33,7 +33,7 @@ public class FireEnemy : Enemy {
 			break;
 		}
 		
-		posName = tranName = tranName.Find("name");
+		posName = tranName.Find("name");
 		size = boxCollider.bounds.size;
 		tranTay = transform.Find("root/hip/spine1/spine2/R_hand1/R_hand12/R_hand13");
 		

@@ -28,16 +28,15 @@ public class GauEnemy : Enemy
         this.animBinhRuou = this.objThungRuou.GetComponent<Animation>();
         this.objThungRuou.SetActive(false);
         this.boxCollider = this.gameObject.GetComponent<BoxCollider>();
-        Transform transform = this.transform.Find("hong/nguc/dau/non");
-        this.loadEffHe(transform.Find("eff"));
-        this.posName = (transform = transform.Find("name"));
-        BoxCollider component = this.transform.GetComponent<BoxCollider>();
-        this.size = component.bounds.size;
-        GameObject gameObject = Main.loadmap("boss/boss/shadow");
-        gameObject.transform.parent = this.transform;
-        gameObject.transform.localPosition = new Vector3(0f, 0f, 0.23f);
-        gameObject.transform.localScale = new Vector3(9f, 1f, 13f);
-        gameObject.transform.eulerAngles = new Vector3(0f, 0f, 18f);
+        Transform tranNon = this.transform.Find("hong/nguc/dau/non");
+        this.loadEffHe(tranNon.Find("eff"));
+        this.posName = tranNon.Find("name");
+        this.size = this.transform.GetComponent<BoxCollider>().bounds.size;
+        GameObject shadow = Main.loadmap("boss/boss/shadow");
+        shadow.transform.parent = this.transform;
+        shadow.transform.localPosition = new Vector3(0f, 0f, 0.23f);
+        shadow.transform.localScale = new Vector3(9f, 1f, 13f);
+        shadow.transform.eulerAngles = new Vector3(0f, 0f, 18f);
     }
 
     /// <summary>
@@ -56,9 +55,9 @@ public class GauEnemy : Enemy
             // frames.
             case LUA:
                 str = "FireExplosionNapalm";
-                GameObject gameObject = GResource.Instantiate(GResource.objFire_1_0, Vector3.zero);
-                gameObject.transform.position = MapScr.gI().avatar.transform.position + new Vector3(0f, 0.3f, 0f);
-                MyEffect item = new MyEffect(gameObject, 200);
+                GameObject objFire = GResource.Instantiate(GResource.objFire_1_0, Vector3.zero);
+                objFire.transform.position = MapScr.gI().avatar.transform.position + new Vector3(0f, 0.3f, 0f);
+                MyEffect item = new MyEffect(objFire, 200);
                 MapScr.listEffect.Add(item);
                 break;
             case SET:
@@ -70,14 +69,8 @@ public class GauEnemy : Enemy
         }
         // The asset path is built from type_He, e.g. type 1 loads
         // "boss/boss/0/eff/1/LightningStrike". Any type outside 0 to 2 leaves str empty.
-        GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load(string.Concat(new object[]
-        {
-            "boss/boss/0/eff/",
-            this.type_He,
-            "/",
-            str
-        }))) as GameObject;
-        EffectThungRuu effectThungRuu = new EffectThungRuu(gameObject2, 100);
+        GameObject objExplosion = UnityEngine.Object.Instantiate(Resources.Load("boss/boss/0/eff/" + this.type_He + "/" + str)) as GameObject;
+        EffectThungRuu effectThungRuu = new EffectThungRuu(objExplosion, 100);
         // A clone is shattered rather than the original barrel, which is hidden again and put back
         // in the hand so a later throw can reuse it.
         effectThungRuu.objThungRuou = UnityEngine.Object.Instantiate<GameObject>(this.objThungRuou);
@@ -98,8 +91,8 @@ public class GauEnemy : Enemy
             Rigidbody rigidbody = effectThungRuu.tranManh[j].gameObject.AddComponent<Rigidbody>();
             rigidbody.AddExplosionForce(120f, effectThungRuu.objThungRuou.transform.position, 150f);
         }
-        gameObject2.transform.position = effectThungRuu.objThungRuou.transform.position;
-        gameObject2.name = "ExplosionBomb1";
+        objExplosion.transform.position = effectThungRuu.objThungRuou.transform.position;
+        objExplosion.name = "ExplosionBomb1";
         // This re-enables the collider that setSkill turned off for the throw.
         this.boxCollider.enabled = true;
         MapScr.listEffect.Add(effectThungRuu);

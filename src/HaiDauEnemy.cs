@@ -18,16 +18,15 @@ public class HaiDauEnemy : Enemy
         // The constructor's type is overridden here, so this boss always uses the LightningBlast
         // effect.
         this.type_He = BANG;
-        Transform transform = this.transform.Find("root/hip/joint2/head1");
-        this.loadEffHe(transform.Find("eff"));
-        this.posName = transform.Find("name");
-        BoxCollider component = this.transform.GetComponent<BoxCollider>();
-        this.size = component.bounds.size;
-        GameObject gameObject = Main.loadmap("boss/boss/shadow");
-        gameObject.transform.parent = this.transform;
-        gameObject.transform.localPosition = new Vector3(0f, 0f, 0.113f);
-        gameObject.transform.localScale = new Vector3(1.7f, 1f, 3f);
-        gameObject.transform.eulerAngles = new Vector3(0f, 0f, 18f);
+        Transform tranHead = this.transform.Find("root/hip/joint2/head1");
+        this.loadEffHe(tranHead.Find("eff"));
+        this.posName = tranHead.Find("name");
+        this.size = this.transform.GetComponent<BoxCollider>().bounds.size;
+        GameObject shadow = Main.loadmap("boss/boss/shadow");
+        shadow.transform.parent = this.transform;
+        shadow.transform.localPosition = new Vector3(0f, 0f, 0.113f);
+        shadow.transform.localScale = new Vector3(1.7f, 1f, 3f);
+        shadow.transform.eulerAngles = new Vector3(0f, 0f, 18f);
     }
 
     public override void setSkill(int dame, int indexSkill)
@@ -70,17 +69,17 @@ public class HaiDauEnemy : Enemy
 
     private void setEffSkillHit()
     {
-        GameObject gameObject = Main.loadmap("boss/boss/1/effHit/CFXM2_GroundRockHit");
-        gameObject.transform.position = MapScr.gI().avatar.transform.position;
-        MapScr.addEffect(gameObject, 100);
+        GameObject rockHit = Main.loadmap("boss/boss/1/effHit/CFXM2_GroundRockHit");
+        rockHit.transform.position = MapScr.gI().avatar.transform.position;
+        MapScr.addEffect(rockHit, 100);
         string str = string.Empty;
         switch (this.type_He)
         {
             case LUA:
                 str = "FireExplosionNapalm";
-                GameObject gameObject2 = GResource.Instantiate(GResource.objFire_1_0, Vector3.zero);
-                gameObject2.transform.position = MapScr.gI().avatar.transform.position + new Vector3(0f, 0.3f, 0f);
-                MyEffect item = new MyEffect(gameObject2, 200);
+                GameObject objFire = GResource.Instantiate(GResource.objFire_1_0, Vector3.zero);
+                objFire.transform.position = MapScr.gI().avatar.transform.position + new Vector3(0f, 0.3f, 0f);
+                MyEffect item = new MyEffect(objFire, 200);
                 MapScr.listEffect.Add(item);
                 break;
             case SET:
@@ -91,15 +90,9 @@ public class HaiDauEnemy : Enemy
                 break;
         }
         // Effects are loaded from boss 0's folder, the same assets that GauEnemy uses.
-        GameObject gameObject3 = Main.loadmap(string.Concat(new object[]
-        {
-            "boss/boss/0/eff/",
-            this.type_He,
-            "/",
-            str
-        }));
-        gameObject3.transform.position = MapScr.gI().avatar.transform.position;
-        MapScr.addEffect(gameObject3, 100);
+        GameObject objExplosion = Main.loadmap("boss/boss/0/eff/" + this.type_He + "/" + str);
+        objExplosion.transform.position = MapScr.gI().avatar.transform.position;
+        MapScr.addEffect(objExplosion, 100);
         MySound.playSound(3, 1f);
     }
 

@@ -290,9 +290,9 @@ public class MyObject
         this.anim.CrossFade("damage");
         Out.println("setDamage");
         // GResource.loadEffect must have run first; otherwise objEffBlood is null.
-        GameObject gameObject = UnityEngine.Object.Instantiate(GResource.objEffBlood) as GameObject;
-        gameObject.transform.position = this.transform.position + new Vector3(0f, this.size.y / 2f, 0f);
-        MapScr.addEffect(gameObject, 100);
+        GameObject blood = UnityEngine.Object.Instantiate(GResource.objEffBlood) as GameObject;
+        blood.transform.position = this.transform.position + new Vector3(0f, this.size.y / 2f, 0f);
+        MapScr.addEffect(blood, 100);
     }
 
     public virtual void setDie()
@@ -308,9 +308,9 @@ public class MyObject
     public void setAnimDie()
     {
         this.anim.CrossFade("die");
-        GameObject gameObject = UnityEngine.Object.Instantiate(GResource.objEffBlood) as GameObject;
-        gameObject.transform.position = this.transform.position + new Vector3(0f, this.size.y / 2f, 0f);
-        MapScr.addEffect(gameObject, 100);
+        GameObject blood = UnityEngine.Object.Instantiate(GResource.objEffBlood) as GameObject;
+        blood.transform.position = this.transform.position + new Vector3(0f, this.size.y / 2f, 0f);
+        MapScr.addEffect(blood, 100);
     }
 
     public virtual void setStand()

@@ -114,10 +114,10 @@ public class MySkill
 		// Freeze effect: the "Sphere" child's fader later decides when the second stage ends.
 		case Skill_FREEZE:
 		{
-			Transform transform = obj.transform.Find("Sphere");
-			if (transform != null)
+			Transform tranSphere = obj.transform.Find("Sphere");
+			if (tranSphere != null)
 			{
-				fadeColor = transform.GetComponent<FadeInOutShaderColor>();
+				fadeColor = tranSphere.GetComponent<FadeInOutShaderColor>();
 			}
 			objTaget = MapScr.gI().enemy.gameObject;
 			break;
@@ -158,9 +158,9 @@ public class MySkill
 				{
 					isRemove = true;
 				}
-				GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("boss/boss/0/eff/2/LightningBlast")) as GameObject;
-				gameObject.transform.position = MapScr.gI().avatar.transform.position + new Vector3(0f, MapScr.gI().avatar.size.y / 2f, 0f);
-				MyEffect item = new MyEffect(gameObject, 50);
+				GameObject objBlast = UnityEngine.Object.Instantiate(Resources.Load("boss/boss/0/eff/2/LightningBlast")) as GameObject;
+				objBlast.transform.position = MapScr.gI().avatar.transform.position + new Vector3(0f, MapScr.gI().avatar.size.y / 2f, 0f);
+				MyEffect item = new MyEffect(objBlast, 50);
 				MapScr.listEffect.Add(item);
 			}
 		}
@@ -226,9 +226,9 @@ public class MySkill
 						mySkill2.isLoop = true;
 						mySkill2.step = STEP_2;
 						MapScr.gI().listSkillEffect.Add(mySkill2);
-						MeshRenderer component = mySkill2.objTaget.GetComponent<MeshRenderer>();
-						component.material.SetColor("_Color", new Color(0.75686276f, 0.92156863f, 1f));
-						component.material.SetColor("_Black", new Color(0.015686275f, 0.69803923f, 0.79607844f));
+						MeshRenderer renderer = mySkill2.objTaget.GetComponent<MeshRenderer>();
+						renderer.material.SetColor("_Color", new Color(0.75686276f, 0.92156863f, 1f));
+						renderer.material.SetColor("_Black", new Color(0.015686275f, 0.69803923f, 0.79607844f));
 					}
 				}
 			}
@@ -236,9 +236,9 @@ public class MySkill
 			{
 				// Resets the tint applied when the second stage was spawned.
 				isRemove = true;
-				MeshRenderer component2 = objTaget.GetComponent<MeshRenderer>();
-				component2.material.SetColor("_Color", new Color(1f, 1f, 1f));
-				component2.material.SetColor("_Black", new Color(0f, 0f, 0f));
+				MeshRenderer renderer = objTaget.GetComponent<MeshRenderer>();
+				renderer.material.SetColor("_Color", new Color(1f, 1f, 1f));
+				renderer.material.SetColor("_Black", new Color(0f, 0f, 0f));
 			}
 			break;
 		case Skill_LOC_XOAY:

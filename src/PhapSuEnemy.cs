@@ -83,13 +83,13 @@ public class PhapSuEnemy : Enemy
 			{
 				if (timeSkill == 50)
 				{
-					GameObject gameObject = Main.loadmap("effect/boss/5/blackHoleBase");
-					gameObject.transform.position = transSkillNormal.position;
+					GameObject blackHole = Main.loadmap("effect/boss/5/blackHoleBase");
+					blackHole.transform.position = transSkillNormal.position;
 				}
 				else if (timeSkill == 90)
 				{
-					GameObject gameObject2 = Main.loadmap("effect/boss/5/deathExplosionBase");
-					gameObject2.transform.position = MapScr.gI().avatar.transform.position + new Vector3(0f, MapScr.gI().avatar.size.y / 2f, 0f);
+					GameObject deathExplosion = Main.loadmap("effect/boss/5/deathExplosionBase");
+					deathExplosion.transform.position = MapScr.gI().avatar.transform.position + new Vector3(0f, MapScr.gI().avatar.size.y / 2f, 0f);
 					MapScr.gI().setAttackDame(dameSkill, false);
 					MySound.playSound(3, 1f);
 				}
@@ -106,8 +106,8 @@ public class PhapSuEnemy : Enemy
 			{
 				if (timeSkill == 100)
 				{
-					GameObject gameObject3 = Main.loadmap("effect/boss/5/lightningBoltBase");
-					gameObject3.transform.position = MapScr.gI().avatar.transform.position + new Vector3(0f, MapScr.gI().avatar.size.y / 2f, 0f);
+					GameObject lightningBolt = Main.loadmap("effect/boss/5/lightningBoltBase");
+					lightningBolt.transform.position = MapScr.gI().avatar.transform.position + new Vector3(0f, MapScr.gI().avatar.size.y / 2f, 0f);
 					MapScr.gI().setAttackDame(dameSkill, false);
 				}
 				else if (timeSkill == 120)
@@ -128,8 +128,8 @@ public class PhapSuEnemy : Enemy
 				}
 				else if (timeSkill == 120)
 				{
-					GameObject gameObject4 = Main.loadmap("effect/boss/5/iceExplosionBase");
-					gameObject4.transform.position = MapScr.gI().avatar.transform.position + new Vector3(0f, MapScr.gI().avatar.size.y / 2f, 0f);
+					GameObject iceExplosion = Main.loadmap("effect/boss/5/iceExplosionBase");
+					iceExplosion.transform.position = MapScr.gI().avatar.transform.position + new Vector3(0f, MapScr.gI().avatar.size.y / 2f, 0f);
 					MapScr.gI().setAttackDame(dameSkill, false);
 				}
 				else if (timeSkill == 150)
