@@ -60,12 +60,12 @@ public class DataGame
     /// </summary>
     public static int getDameAttackNormal()
     {
-        float num = 20f;
-        for (int i = 0; i < (int)(DataGame.levelAttackNormal - 1); i++)
+        float dame = 20f;
+        for (int i = 0; i < DataGame.levelAttackNormal - 1; i++)
         {
-            num += num * 0.15f;
+            dame += dame * 0.15f;
         }
-        return (int)num;
+        return (int)dame;
     }
 
     /// <summary>
@@ -73,12 +73,12 @@ public class DataGame
     /// </summary>
     public static int getTimeUpdateAttackNormal()
     {
-        int num = 120;
-        for (int i = 1; i < (int)DataGame.levelAttackNormal + 1; i++)
+        int time = 120;
+        for (int i = 1; i < DataGame.levelAttackNormal + 1; i++)
         {
-            num += 60 * i;
+            time += 60 * i;
         }
-        return num;
+        return time;
     }
 
     /// <summary>
@@ -86,22 +86,22 @@ public class DataGame
     /// </summary>
     public static int getMoneyUpdateAttackNormal()
     {
-        int num = 120;
-        for (int i = 1; i < (int)DataGame.levelAttackNormal + 1; i++)
+        int coin = 120;
+        for (int i = 1; i < DataGame.levelAttackNormal + 1; i++)
         {
-            num += 120 * i;
+            coin += 120 * i;
         }
-        return num;
+        return coin;
     }
 
     public static int getTimeUpdateHP()
     {
-        int num = 120;
-        for (int i = 1; i < (int)(DataGame.levelHP + 1); i++)
+        int time = 120;
+        for (int i = 1; i < DataGame.levelHP + 1; i++)
         {
-            num += 60 * i;
+            time += 60 * i;
         }
-        return num;
+        return time;
     }
 
     /// <summary>
@@ -109,12 +109,12 @@ public class DataGame
     /// </summary>
     public static int getMoneyUpdateHP()
     {
-        int num = 150;
-        for (int i = 1; i < (int)(DataGame.levelHP + 1); i++)
+        int coin = 150;
+        for (int i = 1; i < DataGame.levelHP + 1; i++)
         {
-            num += 150 * i;
+            coin += 150 * i;
         }
-        return num;
+        return coin;
     }
 
     /// <summary>
@@ -122,12 +122,12 @@ public class DataGame
     /// </summary>
     public static int getHP()
     {
-        int num = 500;
-        for (int i = 1; i < (int)(DataGame.levelHP + 1); i++)
+        int hp = 500;
+        for (int i = 1; i < DataGame.levelHP + 1; i++)
         {
-            num += 30 * i;
+            hp += 30 * i;
         }
-        return num;
+        return hp;
     }
 
     public static void init()
@@ -250,7 +250,7 @@ public class DataGame
         DataInputStream dataInputStream = new DataInputStream(data);
         if (dataInputStream != null)
         {
-            DataGame.countPlayGame = (int)dataInputStream.readByte();
+            DataGame.countPlayGame = dataInputStream.readByte();
             // The time is stored as text, so a corrupt string throws here from long.Parse.
             DataGame.timePLayGame = long.Parse(dataInputStream.readUTF());
             Out.println("loadCountPlayGame: " + DataGame.timePLayGame);
@@ -258,20 +258,11 @@ public class DataGame
             {
                 DataGame.timePLayGame = MyCanvas.getTime();
             }
-            Out.println(string.Concat(new object[]
-            {
-				"loadCountPlayGame: ",
-				DataGame.timePLayGame,
-				"   ",
-				MyCanvas.getTime()
-            }));
+            Out.println("loadCountPlayGame: " + DataGame.timePLayGame + "   " + MyCanvas.getTime());
             dataInputStream.close();
         }
-        long time = MyCanvas.getTime();
-        long num = time - DataGame.timePLayGame;
-        long num2 = num / 60L;
-        long num3 = num2 / 60L;
-        if (num3 >= 24L)
+        long hours = (MyCanvas.getTime() - DataGame.timePLayGame) / 60L / 60L;
+        if (hours >= 24L)
         {
             DataGame.countPlayGame = DataGame.MAX_PLAYE_GAME;
             DataGame.timePLayGame = MyCanvas.getTime();

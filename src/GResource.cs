@@ -22,7 +22,7 @@ public class GResource
         GResource.objSkillBoss_2[1] = GResource.loadObject("effect/boss/2/Effect23");
         // These four are loaded untyped, so callers cast the result of Instantiate to GameObject
         // themselves.
-        GResource.ojbSkillSpecialDragon = Resources.Load("effect/skill_Spe0/Effect3_Optimized");
+        GResource.objSkillSpecialDragon = Resources.Load("effect/skill_Spe0/Effect3_Optimized");
         GResource.objSkillDien = Resources.Load("effect/skill_Spe1/Effect20_Optimized");
         GResource.objSkillSpecialBang = Resources.Load("effect/skill_Spe2/Effect7_Optimized");
         GResource.objEffBlood = Resources.Load("eff/BloodSplatPlacer");
@@ -62,7 +62,7 @@ public class GResource
 
     public static GameObject[] objSkillBoss_2 = new GameObject[2];
 
-    public static UnityEngine.Object ojbSkillSpecialDragon;
+    public static UnityEngine.Object objSkillSpecialDragon;
 
     public static UnityEngine.Object objSkillDien;
 

@@ -778,7 +778,7 @@ public class MapScr : mScreen
 		switch (index)
 		{
 			case 0:
-				skill = new MySkill(GResource.Instantiate((GameObject)GResource.ojbSkillSpecialDragon, avatar.transform.position), MySkill.SKILL_SPECIAL_DRAGON, 0);
+				skill = new MySkill(GResource.Instantiate((GameObject)GResource.objSkillSpecialDragon, avatar.transform.position), MySkill.SKILL_SPECIAL_DRAGON, 0);
 				skill.isLoop = true;
 				avatar.skill = skillSpecial = skill;
 				break;

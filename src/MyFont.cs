@@ -97,7 +97,7 @@ public class MyFont
 				// before a space or newline.
 				if (end != (len - 1) && src[end + 1] != ' ')
 				{
-					int tit = end;
+					int endCut = end;
 
 					while (true)
 					{
@@ -122,7 +122,7 @@ public class MyFont
 					// than an empty one.
 					if (end == start)
 					{
-						end = tit;
+						end = endCut;
 					}
 				}
 				// end is inclusive, so the line runs from start to end: start 3, end 7 gives 5
@@ -268,7 +268,7 @@ public class MyFont
 				}
 				if (end != (len - 1) && src[end + 1] != ' ')
 				{
-					int tit = end;
+					int endCut = end;
 
 					while (true)
 					{
@@ -291,7 +291,7 @@ public class MyFont
 					}
 					if (end == start)
 					{
-						end = tit;
+						end = endCut;
 					}
 				}
 				String tt = src.Substring(start, end + 1 - start);

@@ -21,12 +21,12 @@ public class SkillInfo
 	/// </summary>
 	public int getDame()
 	{
-		float num = DataGame.listSkillData[type].dame;
+		float dame = DataGame.listSkillData[type].dame;
 		for (int i = 0; i < level - 1; i++)
 		{
-			num += num * 0.4f;
+			dame += dame * 0.4f;
 		}
-		return (int)num;
+		return (int)dame;
 	}
 
 	/// <summary>
