@@ -17,8 +17,8 @@ public class Card
 		this.transform = spr.obj.transform;
 		this.ID = id;
 		this.position = (this.positionTo = new Vector2(x, y));
-		this.xReal = (float)(-(float)MyCanvas.w) / 2f + x * MyCanvas.perW;
-		this.yReal = (float)MyCanvas.h / 2f - y * MyCanvas.perH;
+		this.xReal = -MyCanvas.w / 2f + x * MyCanvas.perW;
+		this.yReal = MyCanvas.h / 2f - y * MyCanvas.perH;
 		spr.obj.transform.position = new Vector3(this.xReal, this.yReal);
 		this.xZoom = spr.obj.transform.localScale.x;
 	}
@@ -39,7 +39,7 @@ public class Card
 			{
 				this.position = this.positionTo;
 			}
-			this.transform.position = new Vector3((float)(-(float)MyCanvas.w) / 2f + this.position.x * MyCanvas.perW, (float)MyCanvas.h / 2f - this.position.y * MyCanvas.perH);
+			this.transform.position = new Vector3(-MyCanvas.w / 2f + this.position.x * MyCanvas.perW, MyCanvas.h / 2f - this.position.y * MyCanvas.perH);
 			return false;
 		}
 		if (this.isRemove)
@@ -58,7 +58,7 @@ public class Card
 	public void setPosition(Vector2 pos)
 	{
 		this.position = pos;
-		this.transform.position = new Vector3((float)(-(float)MyCanvas.w) / 2f + this.position.x * MyCanvas.perW, (float)MyCanvas.h / 2f - this.position.y * MyCanvas.perH);
+		this.transform.position = new Vector3(-MyCanvas.w / 2f + this.position.x * MyCanvas.perW, MyCanvas.h / 2f - this.position.y * MyCanvas.perH);
 	}
 
 	/// <summary>
@@ -76,8 +76,8 @@ public class Card
 		}
 		else
 		{
-			this.mSprite.spr.sprite = MapScr.sprCard[(int)this.ID];
-			this.mSprite.spr.material = MapScr.matCard[(int)this.ID];
+			this.mSprite.spr.sprite = MapScr.sprCard[this.ID];
+			this.mSprite.spr.material = MapScr.matCard[this.ID];
 		}
 	}
 

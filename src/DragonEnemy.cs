@@ -61,7 +61,7 @@ public class DragonEnemy : Enemy {
 					
 					// The fire effect is registered in MapScr.listEffect with a lifetime of 200,
 					// so that list removes it, not this class.
-					GameObject skill = (GameObject)GameObject.Instantiate(GResource.objFire_1_0);
+					GameObject skill = GameObject.Instantiate(GResource.objFire_1_0);
 					skill.transform.position = MapScr.gI().avatar.transform.position;
 					MyEffect effect = new MyEffect(skill, 200);
 					MapScr.listEffect.Add(effect);
@@ -112,7 +112,7 @@ public class DragonEnemy : Enemy {
 				}else if(timeSkill == 90){
 					MySound.playSound(8, 1);
 					
-					GameObject skillThunder = (GameObject)GameObject.Instantiate(GResource.loadObject("effect/boss/6/ETF_M_LightningStrike"));
+					GameObject skillThunder = GameObject.Instantiate(GResource.loadObject("effect/boss/6/ETF_M_LightningStrike"));
 					skillThunder.transform.position = MapScr.gI().avatar.transform.position;
 					
 					MapScr.gI().setAttackDame(dameSkill, false);

@@ -175,7 +175,7 @@ public class MySkill
 				transform.position = Vector3.Lerp(transform.position, MapScr.gI().enemy.transform.position, 5f * Time.deltaTime);
 				if (Vector3.Distance(transform.position, MapScr.gI().enemy.transform.position) < 0.1f)
 				{
-					Vector3 pos2 = Camera.main.ScreenToWorldPoint(new Vector3(MapScr.gI().xBg + MapScr.gI().wBG - 35f * MyCanvas.perZoom, (float)Screen.height - MapScr.gI().yBg + 350f * MyCanvas.perZoom, 1f));
+					Vector3 pos2 = Camera.main.ScreenToWorldPoint(new Vector3(MapScr.gI().xBg + MapScr.gI().wBG - 35f * MyCanvas.perZoom, Screen.height - MapScr.gI().yBg + 350f * MyCanvas.perZoom, 1f));
 					GameObject obj = GResource.Instantiate(GResource.objFire_1_0, pos2);
 					MySkill mySkill = new MySkill(obj, SKILL_FIRE_RUN, 0);
 					mySkill.isLoop = true;
@@ -202,12 +202,9 @@ public class MySkill
 			{
 				MapScr.gI().setAnimChar("attack");
 			}
-			else if (timeStartAnimAttack != 40)
+			else if (timeStartAnimAttack == 200)
 			{
-				if (timeStartAnimAttack == 200)
-				{
-					Out.println("isMyPlayer: " + isMyPlayer);
-				}
+				Out.println("isMyPlayer: " + isMyPlayer);
 			}
 			break;
 		case Skill_FREEZE:
@@ -221,7 +218,7 @@ public class MySkill
 						// Second freeze stage spawned when the first stage's countdown reaches
 						// zero; it waits on its fader before removing itself.
 						MySkill mySkill2 = new MySkill(UnityEngine.Object.Instantiate<GameObject>(GResource.objFreeze), Skill_FREEZE, 0);
-						Vector3 position = Camera.main.ScreenToWorldPoint(new Vector3(MapScr.gI().xBg + MapScr.gI().wBG - 35f * MyCanvas.perZoom, (float)Screen.height - MapScr.gI().yBg + 400f * MyCanvas.perZoom, 1f));
+						Vector3 position = Camera.main.ScreenToWorldPoint(new Vector3(MapScr.gI().xBg + MapScr.gI().wBG - 35f * MyCanvas.perZoom, Screen.height - MapScr.gI().yBg + 400f * MyCanvas.perZoom, 1f));
 						mySkill2.transform.position = position;
 						mySkill2.isLoop = true;
 						mySkill2.step = STEP_2;
