@@ -194,7 +194,7 @@ public class Enemy : MyObject {
 		anim = gameObject.GetComponent<Animation>();
 	}
 	
-	protected virtual void loadEffHe(Transform tranFarent){
+	protected virtual void loadEffHe(Transform tranParent){
 		GameObject effDown = null;
 		switch(type_He){
 		case LUA:
@@ -210,7 +210,7 @@ public class Enemy : MyObject {
 			effDown.transform.eulerAngles = new Vector3(effDown.transform.eulerAngles.x, effDown.transform.eulerAngles.y + 90, effDown.transform.eulerAngles.z);
 			break;
 		}
-		effDown.transform.parent = tranFarent;
+		effDown.transform.parent = tranParent;
 		effDown.transform.localPosition = new Vector3(0f, 0f, 0f);
 	}
 	

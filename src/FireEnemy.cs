@@ -45,16 +45,16 @@ public class FireEnemy : Enemy {
 	}
 	
 	public override void setFire(Vector3 posTo){
-		// a[type_He] picks the effect by element, so type_He must be 0 to 2 here as well.
+		// nameHe[type_He] picks the effect by element, so type_He must be 0 to 2 here as well.
 		Vector3 pos = tranTay.position;
-		string[] a = new string[]{"fire","thunder","ice"};
-		objSkillNormal = GResource.Instantiate ( Main.loadObj( "effect/boss/2/Effect15_Optimized "+a[type_He]), pos);
+		string[] nameHe = new string[]{"fire","thunder","ice"};
+		objSkillNormal = GResource.Instantiate ( Main.loadObj( "effect/boss/2/Effect15_Optimized "+nameHe[type_He]), pos);
 		objSkillNormal.transform.eulerAngles = new Vector3(0, -90, 0);
-		MySkill a0 = new MySkill(objSkillNormal, MySkill.SKILL_BOSS_2, 0);
-		a0.step = MySkill.STEP_1;
-		a0.isLoop = true;
-		a0.timeRemove = 400;
-		MapScr.gI().listSkillEffect.Add(a0);
+		MySkill skill = new MySkill(objSkillNormal, MySkill.SKILL_BOSS_2, 0);
+		skill.step = MySkill.STEP_1;
+		skill.isLoop = true;
+		skill.timeRemove = 400;
+		MapScr.gI().listSkillEffect.Add(skill);
 		
 		action = T_SKILL;
 		indexSkill = 0;
@@ -106,38 +106,38 @@ public class FireEnemy : Enemy {
 			if(timeSkill == 20 || timeSkill == 25){
 				objSkillNormal = GResource.Instantiate(GResource.objSkillBoss_2[1], tranTay.position);
 				objSkillNormal.transform.eulerAngles = new Vector3(0, -90, 0);
-				MySkill a0 = new MySkill(objSkillNormal, MySkill.SKILL_BOSS_2, 0);
-				a0.step = MySkill.STEP_1;
-				a0.isLoop = true;
-				a0.timeRemove = 400;
-				MapScr.gI().listSkillEffect.Add(a0);
+				MySkill skill = new MySkill(objSkillNormal, MySkill.SKILL_BOSS_2, 0);
+				skill.step = MySkill.STEP_1;
+				skill.isLoop = true;
+				skill.timeRemove = 400;
+				MapScr.gI().listSkillEffect.Add(skill);
 			}
 			break;
 		case SET:
 			if(timeSkill == 20){
-				objSkillNormal = (GameObject)Main.loadmap ("boss/boss/2/skill/1/PhotonShotMobile");
+				objSkillNormal = Main.loadmap ("boss/boss/2/skill/1/PhotonShotMobile");
 				EffectSettings effect = objSkillNormal.GetComponent<EffectSettings>();
 				effect.Target = MapScr.gI().avatar.gameObject;
 				objSkillNormal.transform.position = tranTay.position;
 				objSkillNormal.transform.eulerAngles = new Vector3(0, -90, 0);
-				MySkill a0 = new MySkill(objSkillNormal, MySkill.SKILL_BOSS_2, 0);
-				a0.step = MySkill.STEP_1;
-				a0.isLoop = true;
-				a0.timeRemove = 400;
-				a0.posTo = MapScr.gI().avatar.transform.position + new Vector3(0, MapScr.gI().avatar.size.y, 0);
-				MapScr.gI().listSkillEffect.Add(a0);
+				MySkill skill = new MySkill(objSkillNormal, MySkill.SKILL_BOSS_2, 0);
+				skill.step = MySkill.STEP_1;
+				skill.isLoop = true;
+				skill.timeRemove = 400;
+				skill.posTo = MapScr.gI().avatar.transform.position + new Vector3(0, MapScr.gI().avatar.size.y, 0);
+				MapScr.gI().listSkillEffect.Add(skill);
 			}
 			break;
 		case BANG:
 			if(timeSkill == 20){
-				objSkillNormal = (GameObject)Main.loadmap ("boss/boss/2/skill/2/ParticleScale");
+				objSkillNormal = Main.loadmap ("boss/boss/2/skill/2/ParticleScale");
 				objSkillNormal.transform.position = tranTay.position;
-				MySkill a0 = new MySkill(objSkillNormal, MySkill.SKILL_BOSS_BANG_2, 0);
-				a0.step = MySkill.STEP_1;
-				a0.isLoop = true;
-				a0.timeRemove = 400;
-				a0.posTo = new Vector3(MapScr.gI().avatar.transform.position.x, tranTay.position.y, MapScr.gI().avatar.transform.position.z);
-				MapScr.gI().listSkillEffect.Add(a0);
+				MySkill skill = new MySkill(objSkillNormal, MySkill.SKILL_BOSS_BANG_2, 0);
+				skill.step = MySkill.STEP_1;
+				skill.isLoop = true;
+				skill.timeRemove = 400;
+				skill.posTo = new Vector3(MapScr.gI().avatar.transform.position.x, tranTay.position.y, MapScr.gI().avatar.transform.position.z);
+				MapScr.gI().listSkillEffect.Add(skill);
 			}
 			break;
 		}

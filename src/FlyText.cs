@@ -10,9 +10,9 @@ public class FlyText
     public FlyText(GameObject objBG, string text, float x, float y, int time)
     {
         this.text = text;
-        this.textMesh[0] = new MyTextMesh(objBG, text, 50, 16777215, -3, MyFont.fontBREESERIF);
+        this.textMesh[0] = new MyTextMesh(objBG, text, 50, 0xFFFFFF, -3, MyFont.fontBREESERIF);
         this.textMesh[0].setPosition(x - this.textMesh[0].w / 2f, y);
-        this.textMesh[1] = new MyTextMesh(objBG, text, 50, 3145728, -4, MyFont.fontBREESERIF);
+        this.textMesh[1] = new MyTextMesh(objBG, text, 50, 0x300000, -4, MyFont.fontBREESERIF);
         this.textMesh[1].setPosition(x - this.textMesh[1].w / 2f - 2f * MyCanvas.perZoom, y - 2f * MyCanvas.perZoom);
         // Only this overload sets time; the others leave it at -1, so update never counts it down
         // and removal depends on the fade alone.
@@ -28,7 +28,7 @@ public class FlyText
         this.textMesh[0].setPosition(x - this.textMesh[0].w / 2f, y);
         // The shadow is centred using the face's width (textMesh[0].w), so both layers share one
         // horizontal anchor.
-        this.textMesh[1] = new MyTextMesh(objBG, text, 80, 15400704, -4, MyFont.fontBREESERIF);
+        this.textMesh[1] = new MyTextMesh(objBG, text, 80, 0xEAFF00, -4, MyFont.fontBREESERIF);
         this.textMesh[1].textMesh.fontSize = size;
         this.textMesh[1].textMesh.fontStyle = FontStyle.Bold;
         this.textMesh[1].setPosition(x - this.textMesh[0].w / 2f - 3f * MyCanvas.perZoom, y - 3f * MyCanvas.perZoom);

@@ -249,20 +249,20 @@ public class MyObject
             if (this.DEF_To > dame)
             {
                 this.DEF_To -= dame;
-                MapScr.gI().addFlyDame(this.posName.position, "-" + dame, 0.5f, -1f, isSpecial, 16777215, 13750223);
+                MapScr.gI().addFlyDame(this.posName.position, "-" + dame, 0.5f, -1f, isSpecial, 0xFFFFFF, 0xD1CFCF);
                 dame = 0;
             }
             else
             {
                 dame -= this.DEF_To;
-                MapScr.gI().addFlyDame(this.posName.position, "-" + this.DEF_To, 0.5f, -1f, isSpecial, 16777215, 13750223);
+                MapScr.gI().addFlyDame(this.posName.position, "-" + this.DEF_To, 0.5f, -1f, isSpecial, 0xFFFFFF, 0xD1CFCF);
                 this.DEF_To = 0;
             }
         }
         this.HP_To -= dame;
         if (dame != 0)
         {
-            MapScr.gI().addFlyDame(this.posName.position, "-" + dame, 0f, -1f, isSpecial, 16711680, 16764108);
+            MapScr.gI().addFlyDame(this.posName.position, "-" + dame, 0f, -1f, isSpecial, 0xFF0000, 0xFFCCCC);
         }
         if (this.HP_To < 0)
         {
