@@ -117,11 +117,11 @@ public class ChoBaDauEnemy : Enemy
 				this.boxCollider.enabled = false;
 				GameObject objSparks = GResource.Instantiate(Main.loadObj("boss/boss/3/skill/2/StarfallSparks"), tranPonytail1.position + new Vector3(0f, 0.1f, 0f));
 				objSparks.transform.eulerAngles = new Vector3(0f, 0f, -90f);
-				MySkill mySkill3 = new MySkill(objSparks, MySkill.SKILL_BOSS_3, 0);
-				mySkill3.step = MySkill.STEP_1;
-				mySkill3.isLoop = true;
-				mySkill3.timeRemove = 100;
-				MapScr.gI().listSkillEffect.Add(mySkill3);
+				MySkill mySkill = new MySkill(objSparks, MySkill.SKILL_BOSS_3, 0);
+				mySkill.step = MySkill.STEP_1;
+				mySkill.isLoop = true;
+				mySkill.timeRemove = 100;
+				MapScr.gI().listSkillEffect.Add(mySkill);
 				GameObject objStorm = UnityEngine.Object.Instantiate(Resources.Load("boss/boss/3/skill/2/IcefallStorm")) as GameObject;
 				objStorm.transform.position = tranPonytail1.position + new Vector3(0f, 0.1f, 0f);
 				MyEffect item = new MyEffect(objStorm, 150);
@@ -132,8 +132,8 @@ public class ChoBaDauEnemy : Enemy
 			{
 				GameObject objCharge = UnityEngine.Object.Instantiate(Resources.Load("boss/boss/0/eff/2/StaticChargeEffect")) as GameObject;
 				objCharge.transform.position = MapScr.gI().avatar.transform.position + new Vector3(0f, MapScr.gI().avatar.size.y / 2f, 0f);
-				MyEffect item2 = new MyEffect(objCharge, 150);
-				MapScr.listEffect.Add(item2);
+				MyEffect item = new MyEffect(objCharge, 150);
+				MapScr.listEffect.Add(item);
 			}
 			break;
 		case SET:
@@ -144,12 +144,12 @@ public class ChoBaDauEnemy : Enemy
 				effect.Target = MapScr.gI().avatar.gameObject;
 				objPhoton.transform.position = tranPonytail1.position + new Vector3(0f, 0.1f, 0f);
 				objPhoton.transform.eulerAngles = new Vector3(0f, -90f, 0f);
-				MySkill mySkill4 = new MySkill(objPhoton, MySkill.SKILL_BOSS_2, 0);
-				mySkill4.step = MySkill.STEP_1;
-				mySkill4.isLoop = true;
-				mySkill4.timeRemove = 400;
-				mySkill4.posTo = MapScr.gI().avatar.transform.position + new Vector3(0f, MapScr.gI().avatar.size.y, 0f);
-				MapScr.gI().listSkillEffect.Add(mySkill4);
+				MySkill mySkill = new MySkill(objPhoton, MySkill.SKILL_BOSS_2, 0);
+				mySkill.step = MySkill.STEP_1;
+				mySkill.isLoop = true;
+				mySkill.timeRemove = 400;
+				mySkill.posTo = MapScr.gI().avatar.transform.position + new Vector3(0f, MapScr.gI().avatar.size.y, 0f);
+				MapScr.gI().listSkillEffect.Add(mySkill);
 				MySound.playSound(12, 1f);
 			}
 			break;

@@ -192,8 +192,7 @@ public class MyFont
 			GUIStyle gs = new GUIStyle();
 			gs.font = myfont;
 			gs.fontSize = size;
-			Vector2 size2 = gs.CalcSize(new GUIContent(s));
-			return (int)size2.x;
+			return (int)gs.CalcSize(new GUIContent(s)).x;
 		}
 		catch (Exception e)
 		{
@@ -208,12 +207,12 @@ public class MyFont
 	public static Color getColor(int rgb)
 	{
 		float r, g, b;
-		int i = rgb & 0xff;
-		int a = (rgb >> 8) & 0xff;
-		int a2 = (rgb >> 16) & 0xff;
-		b = i / 255f;
-		g = a / 255f;
-		r = a2 / 255f;
+		int blue = rgb & 0xff;
+		int green = (rgb >> 8) & 0xff;
+		int red = (rgb >> 16) & 0xff;
+		b = blue / 255f;
+		g = green / 255f;
+		r = red / 255f;
 		return new Color(r, g, b);
 	}
 

@@ -175,8 +175,8 @@ public class MySkill
 				transform.position = Vector3.Lerp(transform.position, MapScr.gI().enemy.transform.position, 5f * Time.deltaTime);
 				if (Vector3.Distance(transform.position, MapScr.gI().enemy.transform.position) < 0.1f)
 				{
-					Vector3 pos2 = Camera.main.ScreenToWorldPoint(new Vector3(MapScr.gI().xBg + MapScr.gI().wBG - 35f * MyCanvas.perZoom, Screen.height - MapScr.gI().yBg + 350f * MyCanvas.perZoom, 1f));
-					GameObject obj = GResource.Instantiate(GResource.objFire_1_0, pos2);
+					Vector3 pos = Camera.main.ScreenToWorldPoint(new Vector3(MapScr.gI().xBg + MapScr.gI().wBG - 35f * MyCanvas.perZoom, Screen.height - MapScr.gI().yBg + 350f * MyCanvas.perZoom, 1f));
+					GameObject obj = GResource.Instantiate(GResource.objFire_1_0, pos);
 					MySkill mySkill = new MySkill(obj, SKILL_FIRE_RUN, 0);
 					mySkill.isLoop = true;
 					mySkill.isMyPlayer = true;
