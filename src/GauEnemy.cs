@@ -31,7 +31,7 @@ public class GauEnemy : Enemy
         Transform tranNon = this.transform.Find("hong/nguc/dau/non");
         this.loadEffHe(tranNon.Find("eff"));
         this.posName = tranNon.Find("name");
-        this.size = this.transform.GetComponent<BoxCollider>().bounds.size;
+        this.size = this.boxCollider.bounds.size;
         GameObject shadow = Main.loadmap("boss/boss/shadow");
         shadow.transform.parent = this.transform;
         shadow.transform.localPosition = new Vector3(0f, 0f, 0.23f);
